@@ -160,6 +160,8 @@ namespace Seltano.Tools.Elric
                         stMeshConverterTypeS = tItem;
                     else if (tItem.Name == "TextureConverter")
                         stTextureConverterTypeS = tItem;
+                    else if (tItem.Name == "ElricOptions")
+                        stElricOptionsTypeS = tItem;
                 }
             }
 

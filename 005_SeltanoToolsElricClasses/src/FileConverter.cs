@@ -488,7 +488,7 @@ namespace Seltano.Tools.Elric.Classes
          }
 
          // Runs even after a filter Skip, and can turn that Skip into SkipAndCopy.
-         if (aeTextureType == TextureConverter.TextureType.Cubemap && this.GetCubeMapFace(asSourceFile) > 0)
+         if (aeTextureType == TextureConverter.TextureType.CubeMap && this.GetCubeMapFace(asSourceFile) > 0)
          {
             filterResult = FilterScript.Result.SkipAndCopy;
             logger.LogMessage(curLoggerID, InfoType.Warning, "Subsequent cubemap face.");

@@ -25,25 +25,25 @@ namespace Seltano.Tools.Elric.Classes
             // checked in order; a name with none is Diffuse.
             string textureName = Path.GetFileNameWithoutExtension(asFileName).ToLower();
 
-            // The following suffixes are mapped to: Normal / Normal_Spec / Cubemap / Specular
+            // The following suffixes are mapped to: NormalMap / ModelSpaceNormalMap / CubeMap / SpecularSmoothMap
             // The default type used is Diffuse.
             if (textureName.EndsWith("_n"))
             {
-                ttRetVal = TextureConverter.TextureType.Normal;
+                ttRetVal = TextureConverter.TextureType.NormalMap;
             }
             else if (textureName.EndsWith("_msn"))
             {
-                ttRetVal = TextureConverter.TextureType.Normal_Spec;
+                ttRetVal = TextureConverter.TextureType.ModelSpaceNormalMap;
             }
             else if (textureName.EndsWith("_e"))
             {	// only DDS files are treated as cubemaps.
                 // An "_e" name that is not .dds stays Diffuse.
                 if (Path.GetExtension(asFileName).ToLower() == ".dds")
-                    ttRetVal = TextureConverter.TextureType.Cubemap;
+                    ttRetVal = TextureConverter.TextureType.CubeMap;
             }
             else if (textureName.EndsWith("_s"))
             {
-                ttRetVal = TextureConverter.TextureType.Specular;
+                ttRetVal = TextureConverter.TextureType.SpecularSmoothMap;
             }
 
             return ttRetVal;
