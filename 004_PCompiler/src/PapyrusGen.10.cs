@@ -17,8 +17,6 @@ using IDictionary	= System.Collections.IDictionary;
 using Hashtable 	= System.Collections.Hashtable;
 
 
-[System.CodeDom.Compiler.GeneratedCode("ANTLR", "3.4.1.9004")]
-[System.CLSCompliant(false)]
 public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
 {
 

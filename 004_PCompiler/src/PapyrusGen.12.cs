@@ -12,8 +12,6 @@ using Antlr.StringTemplate;
 using Antlr.Runtime;
 namespace PCompiler
 {
-	[System.CodeDom.Compiler.GeneratedCode("ANTLR", "3.4.1.9004")]
-	[System.CLSCompliant(false)]
 	public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
 	{
 		private static class Follow

@@ -13,8 +13,6 @@ using Hashtable = System.Collections.IDictionary;
 using System;
 using Antlr.Runtime;
 
-[System.CodeDom.Compiler.GeneratedCode("ANTLR", "3.4.1.9004")]
-[System.CLSCompliant(false)]
 public partial class PapyrusParser : Parser
 {
 	private static class Follow

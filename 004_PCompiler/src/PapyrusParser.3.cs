@@ -755,7 +755,7 @@ public partial class PapyrusParser : Parser {
                     	   // The last argument is false for functions and true for events. A null
                     	   // subrule result falls back to default values for the name, function
                     	   // object and token.
-                    	   AddObjectFunction(function59 == null ? default(ScriptFunctionName) : function59.FuncName, function59!=null?function59.pFunction:default(UserFunction), function59!=null?((IToken)function59.Start):default(IToken), false); }
+                    	   AddObjectFunction(function59 == null ? default(ScriptFunctionName) : function59.FuncName, function59!=null?function59.pFunction:default(ScriptFunctionType), function59!=null?((IToken)function59.Start):default(IToken), false); }
 
                     }
                     break;
@@ -772,7 +772,7 @@ public partial class PapyrusParser : Parser {
                     	{
                     	   // An event passes its EventName and pEventFunction in the places where
                     	   // a function passes FuncName and pFunction.
-                    	   AddObjectFunction(eventFunc60 == null ? default(ScriptFunctionName) : eventFunc60.EventName, eventFunc60!=null?eventFunc60.pEventFunction:default(UserFunction), eventFunc60!=null?((IToken)eventFunc60.Start):default(IToken), true); }
+                    	   AddObjectFunction(eventFunc60 == null ? default(ScriptFunctionName) : eventFunc60.EventName, eventFunc60!=null?eventFunc60.pEventFunction:default(ScriptFunctionType), eventFunc60!=null?((IToken)eventFunc60.Start):default(IToken), true); }
 
                     }
                     break;

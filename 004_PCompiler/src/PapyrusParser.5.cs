@@ -235,21 +235,21 @@ namespace PCompiler
     				}
 
     				// Each flag is read from the same SystemFlags value; if userFlags46 is null,
-    				// the default MemberFlag is tested instead. Bit 1u sets bNative, which
+    				// the default ScriptSystemFlags is tested instead. Bit 1u sets bNative, which
     				// functionBlock later reads to choose its alternative, and bit 2u sets
     				// bGlobal.
-    				function_stack.Peek().pfunction.bNative = ((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag))).IsFlagSet(1u);
-    				function_stack.Peek().pfunction.bGlobal = ((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag))).IsFlagSet(2u);
-    				function_stack.Peek().pfunction.bDebugOnly = ((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag))).IsFlagSet(SystemFlagDebugOnlyC);
-    				function_stack.Peek().pfunction.bBetaOnly = ((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag))).IsFlagSet(SystemFlagBetaOnlyC);
-    				function_stack.Peek().pfunction.InstanceAccess = ((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag))).IsFlagSet(SystemFlagSelfOnlyC) ? InstanceAccessType.SelfOnly : InstanceAccessType.Normal;
+    				function_stack.Peek().pfunction.bNative = ((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags))).IsFlagSet(1u);
+    				function_stack.Peek().pfunction.bGlobal = ((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags))).IsFlagSet(2u);
+    				function_stack.Peek().pfunction.bDebugOnly = ((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags))).IsFlagSet(SystemFlagDebugOnlyC);
+    				function_stack.Peek().pfunction.bBetaOnly = ((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags))).IsFlagSet(SystemFlagBetaOnlyC);
+    				function_stack.Peek().pfunction.InstanceAccess = ((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags))).IsFlagSet(SystemFlagSelfOnlyC) ? InstanceAccessType.SelfOnly : InstanceAccessType.Normal;
     				// The Access and InstanceAccess values set here are provisional. The guard
     				// check further down overwrites both when the guard flag is present, so that
     				// check must stay after these lines.
-    				function_stack.Peek().pfunction.Access = ConvertAccessFlags((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag)));
+    				function_stack.Peek().pfunction.Access = ConvertAccessFlags((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags)));
     				// Stored on the header frame because the USER_FLAGS node built in the rewrite
     				// takes its text from it.
-    				functionHeader_stack.Peek().processedUserFlags = ProcessFuncUserFlags((userFlags46 != null ? userFlags46.UserFlagList : default(UserFlagList)), FUNCTION42);
+    				functionHeader_stack.Peek().processedUserFlags = ProcessFuncUserFlags((userFlags46 != null ? userFlags46.UserFlagList : default(List<string>)), FUNCTION42);
     				// Runs before the parameter loop, so the reserved variables are in place
     				// before any parameter is added to the same function.
     				GenerateReservedFunctionVars(function_stack.Peek().pfunction);
@@ -272,7 +272,7 @@ namespace PCompiler
     				// returns true and fills guards. The function then records them and is forced
     				// to SelfOnly instance access and Private access, overriding the values set
     				// from the flags above.
-    				if ( ((userFlags46 != null ? userFlags46.SystemFlags : default(PapyrusParser.MemberFlag))).TryGetFlagParams(SystemFlagRequiresGuardC, out guards) )
+    				if ( ((userFlags46 != null ? userFlags46.SystemFlags : default(ScriptSystemFlags))).TryGetFlagParams(SystemFlagRequiresGuardC, out guards) )
     				{
     				function_stack.Peek().pfunction.AddRequiredGuards(guards);
     				function_stack.Peek().pfunction.InstanceAccess = InstanceAccessType.SelfOnly;

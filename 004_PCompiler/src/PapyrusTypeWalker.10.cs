@@ -222,11 +222,11 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
                                       // setter lookup, then the access and instance checks against
                                       // the owning type. The instance check uses
                                       // CallingInstance.Self when the self name is "self" and
-                                      // Normal otherwise.
+                                      // External otherwise.
                                       CheckExternalPropertyGuardAccess(apSelfType, s.Token, ScriptPropertyType.FunctionType.Setter);
 					                  PropertyAndObjectType propertyInfo = GetPropertyInfo( apSelfType, s.Token, ScriptPropertyType.FunctionType.Setter );
                                       CheckPropertyAccess(propertyInfo.OwningObjectType, propertyInfo.PropertyType, s.Token, ScriptPropertyType.FunctionType.Setter);
-					                  CallingInstance ci = (asSelfNameLower == "self" ? CallingInstance.Self : CallingInstance.Normal);
+					                  CallingInstance ci = (asSelfNameLower == "self" ? CallingInstance.Self : CallingInstance.External);
 					                  CheckPropertyInstanceAccess( ci, propertyInfo.OwningObjectType, propertyInfo.PropertyType, s.Token, ScriptPropertyType.FunctionType.Setter );
 					                  retval.pType = propertyInfo.PropertyType.pType;
 					                  basic_l_value_stack.Peek().bisProperty = true;

@@ -158,7 +158,7 @@ public partial class PapyrusTypeWalker : TreeParser
 		    	        CheckExternalPropertyGuardAccess(apSelfType, ID11.Token, ScriptPropertyType.FunctionType.Getter);
 		    	        PropertyAndObjectType porAndType = GetPropertyInfo(apSelfType, ID11.Token, ScriptPropertyType.FunctionType.Getter);
 		    	        CheckPropertyAccess(porAndType.OwningObjectType, porAndType.PropertyType, ID11.Token, ScriptPropertyType.FunctionType.Getter);
-		    	        CallingInstance eInstance = (sQuery == "self" ? CallingInstance.Self : CallingInstance.Explicit);
+		    	        CallingInstance eInstance = (sQuery == "self" ? CallingInstance.Self : CallingInstance.External);
 		    	        CheckPropertyInstanceAccess(eInstance, porAndType.OwningObjectType, porAndType.PropertyType, ID11.Token, ScriptPropertyType.FunctionType.Getter);		    	            
 		    	        
 		    	        retval.pType = porAndType.PropertyType.pType;

@@ -226,9 +226,9 @@ public partial class PapyrusTypeWalker : global::Antlr.Runtime.Tree.TreeParser {
     						{
     							// An implicit receiver, or an explicit "parent" or "self" in any
     							// letter case (the name is lower-cased before comparing), counts
-    							// as calling on Self. Any other name counts as Other; for example,
+    							// as calling on Self. Any other name counts as External; for example,
     							// "Self.Foo()" gives "self" and therefore Self.
-    							CallingInstance callingInstance = bImplicitSelf ? CallingInstance.Self : CallingInstance.Other;
+    							CallingInstance callingInstance = bImplicitSelf ? CallingInstance.Self : CallingInstance.External;
     							string selfNameLower = aSelfName.ToLowerInvariant();
     							if (selfNameLower == "parent" || selfNameLower == "self")
     							{

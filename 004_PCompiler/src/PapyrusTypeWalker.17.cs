@@ -9,8 +9,6 @@ namespace PCompiler {
 	using Antlr.Runtime.Tree;
 	using IToken  = Antlr.Runtime.IToken;
 
-	[System.CodeDom.Compiler.GeneratedCode("ANTLR", "3.4.1.9004")]
-	[System.CLSCompliant(false)]
 	public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
 	{
 	    internal static readonly string[] tokenNames = new string[] {

@@ -1,6 +1,6 @@
 /*
- * Declares private nested types for the type walker: three enums of named cases and a struct
- * holding two public fields.
+ * Declares the type walker's private CallingInstance enum: whether a member is reached through
+ * self or through another instance. Its other nested types stand in PapyrusTypeWalker.cs.
  */
 using Antlr.Runtime.Tree;
 
@@ -12,31 +12,5 @@ public partial class PapyrusTypeWalker : TreeParser
 	{
 		Self,
 		External
-	}
-
-	private enum MemberType
-	{
-		Variable,
-		StructMember,
-		Property,
-		Guard
-	}
-
-	/// <summary>
-	/// A mutable struct, so assigning it copies both fields, and changing a copy leaves the
-	/// original unchanged.
-	/// </summary>
-	private struct PropertyAndObjectType
-	{
-		public ScriptPropertyType PropertyType;
-
-		public ScriptObjectType OwningObjectType;
-	}
-
-	private enum VarDefinitionLocation
-	{
-		Object,
-		Struct,
-		Function
 	}
 }

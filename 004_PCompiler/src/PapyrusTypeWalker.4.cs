@@ -486,10 +486,10 @@ namespace PCompiler
             		DebugLocation(264, 3);
             		// The check runs only after the whole subtree has matched. It receives the
             		// field name, the parsed type (null if type13 is null), the constant's first
-            		// token (null when there is no constant), Struct or Member from aIsStruct, and
+            		// token (null when there is no constant), Struct or Object from aIsStruct, and
             		// the ID token for error positions. Example: a field without an initial value
             		// leaves constant14 null, so null is passed as the value token.
-            		CheckVariableDefinition(ID10.Text, type13 != null ? type13.pType : null, constant14 != null && constant14.Start != null ? constant14.Start.Token : null, aIsStruct ? VarDefinitionLocation.Struct : VarDefinitionLocation.Member, ID10.Token);
+            		CheckVariableDefinition(ID10.Text, type13 != null ? type13.pType : null, constant14 != null && constant14.Start != null ? constant14.Start.Token : null, aIsStruct ? VarDefinitionLocation.Struct : VarDefinitionLocation.Object, ID10.Token);
 
             	}
 

@@ -10,21 +10,8 @@ using StringTemplate = Antlr.StringTemplate.StringTemplate;
 
 
 using System;
-[System.CodeDom.Compiler.GeneratedCode("ANTLR", "3.4.1.9004")]
-[System.CLSCompliant(false)]
 public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
 {
-	public const int ARRAYSET = 17;
-	public const int CUSTOMEVENT = 34;
-	public const int DOT = 42;
-	public const int ID = 78;
-	public const int LENGTH = 90;
-	public const int LT = 93;
-	public const int PAREXPR = 112;
-	public const int PROPSET = 119;
-	public const int STRUCTSET = 136;
-
-	private Antlr.Runtime.Tree.ITreeAdaptor adaptor;
 	protected readonly Antlr.Runtime.Misc.ListStack<codeBlock_scope> codeBlock_stack;
 	protected readonly Antlr.Runtime.Misc.ListStack<l_value_scope> l_value_stack;
 

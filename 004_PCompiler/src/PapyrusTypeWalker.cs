@@ -578,7 +578,7 @@ namespace PCompiler
             ScriptObjectType.GuardType type;
             if (pObjType.TryGetGuard(aName, out type))
             {
-                if (type == ScriptObjectType.GuardType.Variables)
+                if (type == ScriptObjectType.GuardType.Data)
                 {
                     string guardName = aName.ToLowerInvariant();
                     bool isUsed = false;

@@ -390,12 +390,6 @@ namespace PCompiler
     }
     // $ANTLR end "guardDefinition"
 
-    public class function_return : Antlr.Runtime.Tree.TemplateTreeRuleReturnScope<Antlr3.ST.StringTemplate,CommonTree>
-    {
-    public ScriptFunctionName Name;
-    public function_return(PapyrusGen grammar) { }
-    };
-
     // $ANTLR start "function"
     [GrammarRule("function")]
     private PapyrusGen.function_return function(ScriptObjectStateName aState, string aPropertyName)
@@ -634,12 +628,6 @@ namespace PCompiler
     }
     // $ANTLR end "functionHeader"
 
-    public class eventFunc_return : Antlr.Runtime.Tree.TemplateTreeRuleReturnScope<Antlr3.ST.StringTemplate,CommonTree>
-    {
-    public ScriptFunctionName Name;
-    public eventFunc_return(PapyrusGen grammar) { }
-    };
-
     // $ANTLR start "eventFunc"
     [GrammarRule("eventFunc")]
     private PapyrusGen.eventFunc_return eventFunc(ScriptObjectStateName aState)
@@ -804,42 +792,5 @@ namespace PCompiler
     // $ANTLR end "eventFunc"
     #endregion Rules
 
-    #region Follow sets
-    private static class Follow {
-      public static readonly BitSet _fieldDefinition_in_definitionOrBlock305 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _guardDefinition_in_definitionOrBlock317 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _function_in_definitionOrBlock328 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _eventFunc_in_definitionOrBlock341 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _stateBlock_in_definitionOrBlock353 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _propertyBlock_in_definitionOrBlock359 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _groupBlock_in_definitionOrBlock370 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _structBlock_in_definitionOrBlock381 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x1000000000000000UL});
-      public static readonly BitSet _VAR_in_fieldDefinition410 = new BitSet(new ulong[]{0x4UL});
-      public static readonly BitSet _type_in_fieldDefinition412 = new BitSet(new ulong[]{0x8UL});
-      public static readonly BitSet _ID_in_fieldDefinition416 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0000100000000000UL});
-      public static readonly BitSet _USER_FLAGS_in_fieldDefinition418 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x2010000008UL});
-      public static readonly BitSet _CONST_in_fieldDefinition420 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x2010000000UL});
-      public static readonly BitSet _constant_in_fieldDefinition423 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x2000000000UL});
-      public static readonly BitSet _DOCSTRING_in_fieldDefinition426 = new BitSet(new ulong[]{0x8UL});
-      public static readonly BitSet _GUARD_in_guardDefinition543 = new BitSet(new ulong[]{0x4UL});
-      public static readonly BitSet _ID_in_guardDefinition545 = new BitSet(new ulong[]{0x8UL});
-      public static readonly BitSet _FUNCTION_in_function593 = new BitSet(new ulong[]{0x4UL});
-      public static readonly BitSet _functionHeader_in_function595 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x1000002000000UL});
-      public static readonly BitSet _codeBlock_in_function597 = new BitSet(new ulong[]{0x8UL});
-      public static readonly BitSet _HEADER_in_functionHeader689 = new BitSet(new ulong[]{0x4UL});
-      public static readonly BitSet _type_in_functionHeader692 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0000100000000000UL});
-      public static readonly BitSet _NONE_in_functionHeader696 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0000100000000000UL});
-      public static readonly BitSet _ID_in_functionHeader701 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x4UL,0x0000000008UL});
-      public static readonly BitSet _USER_FLAGS_in_functionHeader703 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0000A00008UL});
-      public static readonly BitSet _callParameters_in_functionHeader705 = new BitSet(new ulong[]{0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0000200008UL});
-      public static readonly BitSet _DOCSTRING_in_functionHeader708 = new BitSet(new ulong[]{0x8UL});
-      public static readonly BitSet _EVENT_in_eventFunc748 = new BitSet(new ulong[]{0x4UL});
-      public static readonly BitSet _eventHeader_in_eventFunc750 = new BitSet(new ulong[]{0x8UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x1000002000000UL});
-      public static readonly BitSet _codeBlock_in_eventFunc753 = new BitSet(new ulong[]{0x8UL});
-      public static readonly BitSet _REMOTEEVENT_in_eventFunc839 = new BitSet(new ulong[]{0x4UL});
-      public static readonly BitSet _eventHeader_in_eventFunc841 = new BitSet(new ulong[]{0x8UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x0UL,0x1000002000000UL});
-      public static readonly BitSet _codeBlock_in_eventFunc844 = new BitSet(new ulong[]{0x8UL});
-    }
-    #endregion Follow sets
   }
 }
