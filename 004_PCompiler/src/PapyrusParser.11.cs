@@ -102,7 +102,7 @@ namespace PCompiler {
                     // alt24 is set by this decision or the rule leaves it early. Its initial 3 is
                     // only a starting value.
                     try {
-                        DebugEnterDecision(35);
+                        DebugEnterDecision(35, false);
                         // An opening parenthesis can begin either parenthesised form. ID or LENGTH
                         // goes straight to basic_l_value, and any other token cannot start an
                         // l-value.
@@ -586,7 +586,7 @@ namespace PCompiler {
                     // -> ^( ARRAYSET[$LBRACKET, \"ARRAYSET\"] func_or_id expression) | ID )
                     int alt25 = 3;
                     try {
-                        DebugEnterDecision(36);
+                        DebugEnterDecision(36, false);
                         // ID or LENGTH can begin either a dotted chain or an element target.
                         // Telling them apart needs the whole first operand, so predicate fragments
                         // decide.
@@ -981,7 +981,7 @@ namespace PCompiler {
                         try {
                             DebugEnterSubRule(26);
                             try {
-                                DebugEnterDecision(26);
+                                DebugEnterDecision(26, false);
                                 int LA26_0 = input.LA(1);
 
                                 if (LA26_0 == EQUALS) { alt26 = 1; }
@@ -1021,7 +1021,7 @@ namespace PCompiler {
                                         try {
                                             DebugEnterSubRule(27);
                                             try {
-                                                DebugEnterDecision(27);
+                                                DebugEnterDecision(27, false);
                                                 int LA27_0 = input.LA(1);
 
                                                 if (LA27_0 == CONST) { alt27 = 1; }
@@ -1309,7 +1309,7 @@ namespace PCompiler {
                             while (true) {
                                 int alt28 = 2;
                                 try {
-                                    DebugEnterDecision(28);
+                                    DebugEnterDecision(28, false);
                                     // One token of lookahead is enough here, since OR is the only
                                     // token that continues the chain.
                                     int LA28_0 = input.LA(1);

@@ -19,7 +19,6 @@ namespace PCompiler
 
 	using Antlr.Runtime;
 
-	using PscLanguageLibrary;
 
 	public partial class PapyrusParser : Parser
 	{

@@ -315,7 +315,7 @@ public partial class PapyrusParser : Parser
 		}
 	}
 
-	private class DFA8 : DFA
+	private partial class DFA8 : DFA
 	{
 		private const string DFA8_eotS =
 			"\u0013\uffff";
@@ -388,7 +388,7 @@ public partial class PapyrusParser : Parser
 		}
 	}
 
-	private class DFA13 : DFA
+	private partial class DFA13 : DFA
 	{
 		private const string DFA13_eotS =
 			"\u0004\uffff";

@@ -670,7 +670,7 @@ public partial class PapyrusParser : Parser {
                     	   // first token. Each argument falls back to null if the subrule result
                     	   // is null. Because this runs only outside backtracking, a field is
                     	   // registered once even if a predicate parsed it speculatively first.
-                    	   AddObjectVariable(fieldDefinition55!=null?fieldDefinition55.VarName:default(IToken), fieldDefinition55!=null?fieldDefinition55.VarType:default(IToken), fieldDefinition55!=null?fieldDefinition55.RequiredGuard:default(IToken), fieldDefinition55!=null?((IToken)fieldDefinition55.Start):default(IToken)); }
+                    	   AddObjectVariable(fieldDefinition55!=null?fieldDefinition55.VarName:default(string), fieldDefinition55!=null?fieldDefinition55.VarType:default(ScriptVariableType), fieldDefinition55!=null?fieldDefinition55.RequiredGuard:default(string), fieldDefinition55!=null?((IToken)fieldDefinition55.Start):default(IToken)); }
 
                     }
                     break;
@@ -688,7 +688,7 @@ public partial class PapyrusParser : Parser {
                     	   // A guard is registered by its name token and guard type. If the
                     	   // subrule result is null, the type falls back to the default value of
                     	   // ScriptObjectType.GuardType.
-                    	   AddObjectGuard(guardDefinition56!=null?guardDefinition56.Name:default(IToken), guardDefinition56!=null?guardDefinition56.GuardType:default(ScriptObjectType.GuardType), guardDefinition56!=null?((IToken)guardDefinition56.Start):default(IToken)); }
+                    	   AddObjectGuard(guardDefinition56!=null?guardDefinition56.Name:default(string), guardDefinition56!=null?guardDefinition56.GuardType:default(ScriptObjectType.GuardType), guardDefinition56!=null?((IToken)guardDefinition56.Start):default(IToken)); }
 
                     }
                     break;
@@ -705,7 +705,7 @@ public partial class PapyrusParser : Parser {
                     	{
                     	   // A custom event is registered by its name token and start token only;
                     	   // no type or flags are passed here.
-                    	   AddObjectCustomEvent(customEventDefinition57!=null?customEventDefinition57.sEventName:default(IToken), customEventDefinition57!=null?((IToken)customEventDefinition57.Start):default(IToken)); }
+                    	   AddObjectCustomEvent(customEventDefinition57!=null?customEventDefinition57.sEventName:default(string), customEventDefinition57!=null?((IToken)customEventDefinition57.Start):default(IToken)); }
 
                     }
                     break;

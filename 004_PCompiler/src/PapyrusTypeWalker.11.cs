@@ -618,7 +618,7 @@ namespace PCompiler
 				        // without a comparison keeps its own type, variable name and token.
 				        retval.pType = (c != null ? c.pType : default(string));
 				        retval.sVarName = (c != null ? c.sVarName : default(string));
-				        retval.pVarToken = (c != null ? c.pVarToken : default(CommonTree));
+				        retval.pVarToken = (c != null ? c.pVarToken : default(IToken));
 				        
 				        }
 

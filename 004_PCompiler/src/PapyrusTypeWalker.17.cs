@@ -684,6 +684,7 @@ namespace PCompiler {
 		    retval.Start = (CommonTree)input.LT(1);
 		
 		    CommonTree root_0 = null;
+		    CommonTree _last = null;
 
 		    CommonTree i = null;
 		    CommonTree s = null;
