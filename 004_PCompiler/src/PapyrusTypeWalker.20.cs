@@ -88,11 +88,9 @@ public partial class PapyrusTypeWalker
 			OnError($"{apStructType.VarType} is not a struct type", apErrorToken.Line, apErrorToken.CharPositionInLine);
 	}
 
-	// Type-checks an array element access, casts the index to int where needed and makes the
-	// temp variable that holds the element.
+	// Type-checks an array element access and makes the temp variable that holds the element.
 	private void HandleArrayElementExpression(string asArrayVar, ScriptVariableType apArrayType, IToken apArrayToken, string asIndexVar, ScriptVariableType apIndexType, CommonTree apIndexTree, ScriptScope apCurrentScope, Dictionary<string, ScriptVariableType> apTempVars, bool abIsLValue, out string arsResultVar, out ScriptVariableType arpResultType, out IToken arpResultToken, out CommonTree arpIndexTreeOut)
 	{
-		ScriptVariableType intType = new ScriptVariableType("int");
 		if (apArrayType != null && apArrayType.IsArray)
 		{
 			arpResultType = new ScriptVariableType(apArrayType.ArrayElementType);
@@ -102,16 +100,10 @@ public partial class PapyrusTypeWalker
 			OnError($"only arrays can be indexed, {asArrayVar} is not an array", apArrayToken.Line, apArrayToken.CharPositionInLine);
 			arpResultType = new ScriptVariableType("none");
 		}
-		string sCastVar;
-		if (apIndexType != null && apIndexType.VarType != "int" && !CanAutoCast(intType, apIndexType))
-		{
+		// Nothing casts to int implicitly (see CanAutoCast), so the index tree is kept as it is.
+		if (apIndexType != null && apIndexType.VarType != "int")
 			OnError($"array index must be an int, not a {apIndexType.VarType}", apArrayToken.Line, apArrayToken.CharPositionInLine);
-			arpIndexTreeOut = apIndexTree;
-		}
-		else
-		{
-			arpIndexTreeOut = AutoCast(apIndexTree, apIndexType ?? intType, intType, apCurrentScope, apTempVars, out sCastVar);
-		}
+		arpIndexTreeOut = apIndexTree;
 		arsResultVar = GenerateTempVariable(arpResultType, apCurrentScope, apTempVars);
 		arpResultToken = new CommonToken(apArrayToken) { Type = ID, Text = arsResultVar };
 	}
@@ -121,14 +113,13 @@ public partial class PapyrusTypeWalker
 	private CommonTree CreateCallTree(IToken apCallToken, bool abIsGlobal, bool abIsArray, string asSelfName, IToken apFuncToken, ScriptVariableType apReturnType, string asResultVar, List<CommonTree> apParamExpressions)
 	{
 		CommonToken callToken = new CommonToken(apCallToken);
-		string sFunc = apFuncToken.Text.ToLowerInvariant();
 		if (abIsGlobal)
 		{
 			callToken.Type = CALLGLOBAL;
 		}
 		else if (abIsArray)
 		{
-			callToken.Type = ArrayFunctionToken(sFunc);
+			callToken.Type = ArrayFunctionToken(apFuncToken.Text.ToLowerInvariant());
 		}
 		else if (asSelfName.ToLowerInvariant() == "parent")
 		{
