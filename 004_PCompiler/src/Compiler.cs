@@ -45,7 +45,7 @@ namespace PCompiler
             foreach (string sFile in aFiles)
             {
                 iErrorCount = 0;
-                pKnownTypes = new Dictionary<string, ScriptComplexType>();
+                pKnownTypes = new[] { "int", "float", "bool", "string", "var" }.ToDictionary(sType => sType, sType => new ScriptComplexType(sType));
                 sMainFile = sFile;
                 sMainFolder = Path.GetDirectoryName(Path.GetFullPath(sFile));
                 Notify("Compiling \"" + sFile + "\"...");
@@ -312,12 +312,24 @@ namespace PCompiler
         /// <summary>The file of a script: its name's parts as folders, in the main folder, then each import folder.</summary>
         private string FindScript(string asName)
         {
-            return SearchFolders().Select(sFolder => Path.Combine(sFolder, asName.Replace(':', Path.DirectorySeparatorChar) + ".psc")).FirstOrDefault(File.Exists);
+            return SearchFolders().Select(sFolder => FindIgnoringCase(sFolder, asName.Split(':'), ".psc")).FirstOrDefault(sPath => sPath != null);
         }
 
         private string FindFolder(string asNamespace)
         {
-            return SearchFolders().Select(sFolder => Path.Combine(sFolder, asNamespace.Replace(':', Path.DirectorySeparatorChar))).FirstOrDefault(Directory.Exists);
+            return SearchFolders().Select(sFolder => FindIgnoringCase(sFolder, asNamespace.Split(':'), "")).FirstOrDefault(sPath => sPath != null);
+        }
+
+        /// <summary>The path of folders and a last entry under a folder, names matched without case; null if absent.</summary>
+        private static string FindIgnoringCase(string asFolder, string[] aParts, string asExtension)
+        {
+            string sPath = asFolder;
+            for (int i = 0; i < aParts.Length && sPath != null; i++)
+            {
+                string sWanted = aParts[i] + (i == aParts.Length - 1 ? asExtension : "");
+                sPath = Directory.Exists(sPath) ? Directory.EnumerateFileSystemEntries(sPath).FirstOrDefault(sEntry => string.Equals(Path.GetFileName(sEntry), sWanted, StringComparison.OrdinalIgnoreCase)) : null;
+            }
+            return sPath;
         }
 
         private IEnumerable<string> SearchFolders()

@@ -34,7 +34,7 @@ namespace PCompiler
         /// <summary>An event of another script, named "Script.Event".</summary>
         public bool IsRemoteEvent => IsEvent && Name.Name != null && Name.Name.Contains(".");
 
-        public ScriptVariableType pRetType;
+        public ScriptVariableType pRetType = new ScriptVariableType("none");
         public bool bNative;
         public bool bGlobal;
         public bool bDebugOnly;
@@ -62,7 +62,6 @@ namespace PCompiler
             }
             ParamNames.Add(sName);
             ParamTypes.Add(apType);
-            FunctionScope.TryDefineVariable(sName, apType);
             return true;
         }
 
