@@ -40,8 +40,14 @@ namespace PCompiler
         /// <summary>Compiles each file; true when none gave an error.</summary>
         public bool Compile(IEnumerable<string> aFiles)
         {
-            int iTotalErrors = 0;
+            iErrorCount = 0;
             pFlags = LoadFlags();
+            StringTemplateGroup templates;
+            using (StreamReader reader = new StreamReader(Path.Combine(AppContext.BaseDirectory, "PapyrusAssembly.stg")))
+            {
+                templates = new StringTemplateGroup(reader, typeof(AngleBracketTemplateLexer));
+            }
+            int iTotalErrors = iErrorCount;
             foreach (string sFile in aFiles)
             {
                 iErrorCount = 0;
@@ -49,14 +55,14 @@ namespace PCompiler
                 sMainFile = sFile;
                 sMainFolder = Path.GetDirectoryName(Path.GetFullPath(sFile));
                 Notify("Compiling \"" + sFile + "\"...");
-                CompileFile(sFile);
+                CompileFile(sFile, templates);
                 Notify(iErrorCount == 0 ? "Compilation succeeded." : "No output generated for " + sFile + ", compilation failed.");
                 iTotalErrors += iErrorCount;
             }
             return iTotalErrors == 0;
         }
 
-        private void CompileFile(string asFile)
+        private void CompileFile(string asFile, StringTemplateGroup apTemplates)
         {
             string sName = Path.GetFileNameWithoutExtension(asFile).ToLowerInvariant();
             ScriptObjectType obj = LoadObject(sName, asFile, null);
@@ -89,23 +95,18 @@ namespace PCompiler
             {
                 return;
             }
-            PapyrusGen gen = new PapyrusGen(new CommonTreeNodeStream(tree) { TokenStream = obj.pObjTokenStream });
+            PapyrusGen gen = new PapyrusGen(new CommonTreeNodeStream(tree) { TokenStream = obj.pObjTokenStream }) { TemplateGroup = apTemplates, KnownUserFlags = pFlags };
             gen.pErrorHandler += (sender, e) => OnError(asFile, e);
-            using (StreamReader reader = new StreamReader(Path.Combine(AppContext.BaseDirectory, "PapyrusAssembly.stg")))
-            {
-                gen.TemplateGroup = new StringTemplateGroup(reader, typeof(AngleBracketTemplateLexer));
-            }
-            gen.KnownUserFlags = pFlags;
             string sAssembly = gen.script(Path.GetFullPath(asFile), obj).Template.ToString();
             if (iErrorCount > 0)
             {
                 return;
             }
-            string sObjFile = obj.Name.Replace(':', Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(OutputFolder, sObjFile + ".pas")));
             if (KeepAsm || NoAsm)
             {
-                File.WriteAllText(Path.Combine(OutputFolder, sObjFile + ".pas"), sAssembly);
+                string sAsmFile = Path.Combine(OutputFolder, obj.Name.Replace(':', Path.DirectorySeparatorChar) + ".pas");
+                Directory.CreateDirectory(Path.GetDirectoryName(sAsmFile));
+                File.WriteAllText(sAsmFile, sAssembly);
             }
             if (!NoAsm)
             {
@@ -312,12 +313,18 @@ namespace PCompiler
         /// <summary>The file of a script: its name's parts as folders, in the main folder, then each import folder.</summary>
         private string FindScript(string asName)
         {
-            return SearchFolders().Select(sFolder => FindIgnoringCase(sFolder, asName.Split(':'), ".psc")).FirstOrDefault(sPath => sPath != null);
+            return FindInSearchFolders(asName, ".psc");
         }
 
+        /// <summary>The folder of a namespace, or null; the folders are searched as for scripts.</summary>
         private string FindFolder(string asNamespace)
         {
-            return SearchFolders().Select(sFolder => FindIgnoringCase(sFolder, asNamespace.Split(':'), "")).FirstOrDefault(sPath => sPath != null);
+            return FindInSearchFolders(asNamespace, "");
+        }
+
+        private string FindInSearchFolders(string asName, string asExtension)
+        {
+            return new[] { sMainFolder }.Concat(ImportFolders).Select(sFolder => FindIgnoringCase(sFolder, asName.Split(':'), asExtension)).FirstOrDefault(sPath => sPath != null);
         }
 
         /// <summary>The path of folders and a last entry under a folder, names matched without case; null if absent.</summary>
@@ -330,11 +337,6 @@ namespace PCompiler
                 sPath = Directory.Exists(sPath) ? Directory.EnumerateFileSystemEntries(sPath).FirstOrDefault(sEntry => string.Equals(Path.GetFileName(sEntry), sWanted, StringComparison.OrdinalIgnoreCase)) : null;
             }
             return sPath;
-        }
-
-        private IEnumerable<string> SearchFolders()
-        {
-            return new[] { sMainFolder }.Concat(ImportFolders);
         }
 
         /// <summary>
