@@ -41,11 +41,11 @@ namespace PCompiler
 		/// <summary>
 		/// Set here when a packet is in shared memory for the child to read.
 		/// </summary>
-		private EventWaitHandle ChildDataEvent;
+		private SharedEvent ChildDataEvent;
 		/// <summary>
 		/// Set by the child once it has read a packet and written its reply; this side waits on it.
 		/// </summary>
-		private EventWaitHandle ChildReceivedEvent;
+		private SharedEvent ChildReceivedEvent;
 		private MemoryMappedFile SharedMemory;
 
 		/// <summary>
@@ -100,11 +100,15 @@ namespace PCompiler
 
 			// Object names are "PapyrusCompiler." plus the base plus a suffix; the -C argument
 			// passes the same base to the child.
-			SharedMemory = MemoryMappedFile.CreateNew("PapyrusCompiler." + aGlobalNameBase + ".Data", MemorySizeC);
+			// Where named mappings don't exist, the block is a temp file of the same name.
+			string MemoryName = "PapyrusCompiler." + aGlobalNameBase + ".Data";
+			SharedMemory = OperatingSystem.IsWindows() ? MemoryMappedFile.CreateNew(MemoryName, MemorySizeC) : MemoryMappedFile.CreateFromFile(
+				new FileStream(Path.Combine(Path.GetTempPath(), MemoryName), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose),
+				null, MemorySizeC, MemoryMappedFileAccess.ReadWrite, HandleInheritability.None, false);
 			// Auto-reset and initially unset: each Set releases a single wait, and then the event
 			// clears itself.
-			ChildDataEvent = new EventWaitHandle(false, EventResetMode.AutoReset, "PapyrusCompiler." + aGlobalNameBase + ".DataEvent");
-			ChildReceivedEvent = new EventWaitHandle(false, EventResetMode.AutoReset, "PapyrusCompiler." + aGlobalNameBase + ".ReceivedEvent");
+			ChildDataEvent = new SharedEvent("PapyrusCompiler." + aGlobalNameBase + ".DataEvent");
+			ChildReceivedEvent = new SharedEvent("PapyrusCompiler." + aGlobalNameBase + ".ReceivedEvent");
 		}
 
 		// IDisposable
@@ -174,7 +178,17 @@ namespace PCompiler
 								OnAssemblerError(eventArgs.Data);
 							}
 						};
-						ChildProcess.Start();
+						try
+						{
+							ChildProcess.Start();
+						}
+						catch
+						{
+							// Not spawned: cleared so that the cleanup below has no child to wait for.
+							ChildProcess.Dispose();
+							ChildProcess = null;
+							throw;
+						}
 						// Asynchronous reading can only begin after Process.Start.
 						ChildProcess.BeginOutputReadLine();
 						ChildProcess.BeginErrorReadLine();
@@ -448,13 +462,13 @@ namespace PCompiler
 
 
 		/// <summary>
-		/// Sets the data event and waits on the reply event in one call, then keeps waiting in
+		/// Sets the data event and waits on the reply event, then keeps waiting in
 		/// timeout slices while the child runs. It returns false only after the child has exited
 		/// without replying, which callers report as a timeout.
 		/// </summary>
 		private bool SignalAndWaitForResponse(TimeSpan aTimeout)
 		{
-			bool WaitResult = WaitHandle.SignalAndWait(ChildDataEvent, ChildReceivedEvent, aTimeout, false);
+			bool WaitResult = ChildDataEvent.Set() && ChildReceivedEvent.WaitOne(aTimeout);
 
 			// Wait until either it's done or we've timed out
 			while (!WaitResult)

@@ -1,0 +1,5 @@
+Scriptname Bad
+
+Function F()
+  int x = "text"
+EndFunction

@@ -1,0 +1,32 @@
+Scriptname Sample extends ScriptObject
+
+Struct Point
+  int X
+  int Y
+EndStruct
+
+int Property Count = 3 Auto
+
+int Function Sum(int[] values)
+  int total = 0
+  int i = 0
+  While i < values.Length
+    total += values[i]
+    i += 1
+  EndWhile
+  Return total
+EndFunction
+
+Event OnInit()
+  int[] numbers = new int[Count]
+  numbers[0] = 5
+  Point p = new Point
+  p.X = Sum(numbers)
+  GotoState("Busy")
+EndEvent
+
+State Busy
+  Event OnInit()
+    Count = 1
+  EndEvent
+EndState

@@ -1,0 +1,6 @@
+Scriptname ScriptObject Native Hidden
+
+Function GotoState(string asNewState) native
+
+Event OnInit()
+EndEvent

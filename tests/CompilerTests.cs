@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PCompiler;
+using Xunit;
+
+public class CompilerTests : IDisposable
+{
+	private static readonly string sScripts = Path.Combine(AppContext.BaseDirectory, "scripts");
+	private readonly string sOut = Directory.CreateTempSubdirectory("pcompiler").FullName;
+	private readonly List<string> pErrors = new List<string>();
+
+	public void Dispose() => Directory.Delete(sOut, true);
+
+	private Compiler MakeCompiler()
+	{
+		Compiler compiler = new Compiler { OutputFolder = sOut, FlagsFile = Path.Combine(sScripts, "flags.txt"), AssemblerPath = Path.Combine(AppContext.BaseDirectory, "PapyrusAssembler") };
+		compiler.CompilerErrorHandler += (sender, e) => { lock (pErrors) pErrors.Add(e.sMessage); };
+		return compiler;
+	}
+
+	[Fact]
+	public void SampleCompilesAndGoesThroughTheAssembler()
+	{
+		Compiler compiler = MakeCompiler();
+		compiler.KeepAsm = true;
+
+		Assert.True(compiler.Compile(new[] { Path.Combine(sScripts, "Sample.psc") }), string.Join("\n", pErrors));
+		string sAssembly = File.ReadAllText(Path.Combine(sOut, "sample.pas"));
+		Assert.Contains(".object Sample ScriptObject", sAssembly);
+		Assert.Contains(".function Sum", sAssembly);
+		Assert.Contains("array_getelement", sAssembly);
+		Assert.Equal(sAssembly, File.ReadAllText(Path.Combine(sOut, "sample.pex")));
+	}
+
+	[Fact]
+	public void TypeErrorIsReportedWithItsLine()
+	{
+		Compiler compiler = MakeCompiler();
+		compiler.NoAsm = true;
+
+		Assert.False(compiler.Compile(new[] { Path.Combine(sScripts, "Bad.psc") }));
+		Assert.Contains(pErrors, s => s.EndsWith("Bad.psc(4,7): type mismatch while assigning to a int (cast missing or types unrelated)"));
+		Assert.False(File.Exists(Path.Combine(sOut, "bad.pas")));
+	}
+
+	[Fact]
+	public void MissingAssemblerFailsTheScript()
+	{
+		Compiler compiler = MakeCompiler();
+		compiler.AssemblerPath = Path.Combine(sOut, "none");
+
+		Assert.False(compiler.Compile(new[] { Path.Combine(sScripts, "Sample.psc") }));
+		Assert.Contains(pErrors, s => s.StartsWith("Assembly of sample failed"));
+	}
+}
