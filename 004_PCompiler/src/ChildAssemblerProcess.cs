@@ -119,9 +119,9 @@ namespace PCompiler
 		}
 
 		/// <summary>
-		/// Frees the child process and shared memory without sending an exit packet, so WaitForExit
-		/// is what gives the child an orderly shutdown; repeat calls do nothing because of
-		/// DisposedValue.
+		/// Frees the child process, shared memory and events without sending an exit packet, so
+		/// WaitForExit is what gives the child an orderly shutdown; repeat calls do nothing because
+		/// of DisposedValue.
 		/// </summary>
 		protected virtual void Dispose(bool aDisposing)
 		{
@@ -131,6 +131,8 @@ namespace PCompiler
 				{
 					ChildProcess?.Dispose();
 					SharedMemory.Dispose();
+					ChildDataEvent.Dispose();
+					ChildReceivedEvent.Dispose();
 				}
 				ChildProcess = null;
 				SharedMemory = null;

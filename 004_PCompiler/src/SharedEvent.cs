@@ -10,7 +10,7 @@ using System.Threading;
 
 namespace PCompiler
 {
-	class SharedEvent
+	class SharedEvent : IDisposable
 	{
 		private readonly EventWaitHandle Handle;
 		private readonly string FlagPath;
@@ -54,6 +54,16 @@ namespace PCompiler
 			}
 			File.Delete(FlagPath);
 			return true;
+		}
+
+		/// <summary>Closes the event; a flag file that no wait took is deleted.</summary>
+		public void Dispose()
+		{
+			Handle?.Dispose();
+			if (FlagPath != null)
+			{
+				File.Delete(FlagPath);
+			}
 		}
 	}
 }
