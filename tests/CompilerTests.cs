@@ -30,6 +30,9 @@ public class CompilerTests : IDisposable
 		Assert.Contains(".object Sample ScriptObject", sAssembly);
 		Assert.Contains(".function Sum", sAssembly);
 		Assert.Contains("array_getelement", sAssembly);
+		Assert.Contains("array_findstruct points", sAssembly);
+		// A value assigned through a setter is stored in the setter's temp before the setter runs.
+		Assert.Matches(@"assign (\S+) \S+ ; line 24\s+struct_set p X \1 ", sAssembly);
 		Assert.Equal(sAssembly, File.ReadAllText(Path.Combine(sOut, "sample.pex")));
 	}
 

@@ -109,7 +109,8 @@ public partial class PapyrusTypeWalker
 	}
 
 	// Builds the call node code generation reads: CALLGLOBAL, CALLPARENT, ARRAY* or CALL with
-	// the self or object name, function name, result variable and CALLPARAMS holding the arguments.
+	// the self or object name, function name (not for ARRAY*), result variable and CALLPARAMS
+	// holding the arguments.
 	private CommonTree CreateCallTree(IToken apCallToken, bool abIsGlobal, bool abIsArray, string asSelfName, IToken apFuncToken, ScriptVariableType apReturnType, string asResultVar, List<CommonTree> apParamExpressions)
 	{
 		CommonToken callToken = new CommonToken(apCallToken);
@@ -127,7 +128,10 @@ public partial class PapyrusTypeWalker
 		}
 		CommonTree callTree = new CommonTree(callToken);
 		callTree.AddChild(new CommonTree(new CommonToken(apFuncToken) { Type = ID, Text = asSelfName == "" ? "self" : asSelfName }));
-		callTree.AddChild(new CommonTree(new CommonToken(apFuncToken) { Type = ID }));
+		if (!abIsArray)
+		{
+			callTree.AddChild(new CommonTree(new CommonToken(apFuncToken) { Type = ID }));
+		}
 		callTree.AddChild(new CommonTree(new CommonToken(apFuncToken) { Type = ID, Text = asResultVar }));
 		CommonTree paramTree = new CommonTree(new CommonToken(apCallToken) { Type = CALLPARAMS, Text = "CALLPARAMS" });
 		foreach (CommonTree tParam in apParamExpressions)

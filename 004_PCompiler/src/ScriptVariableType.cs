@@ -46,7 +46,7 @@ namespace PCompiler
 
         public bool IsStructType => !IsArray && sVarType.Contains("#");
 
-        /// <summary>Any type that is not a base type, an array or a struct names a script.</summary>
+        /// <summary>Any type that is not a base type (or a member or event name), an array or a struct names a script.</summary>
         public bool IsObjectType => !IsArray && !IsStructType && !IsBaseType(sVarType);
 
         public bool IsElementObjectType => IsArray && new ScriptVariableType(ArrayElementType).IsObjectType;
@@ -63,6 +63,9 @@ namespace PCompiler
                 case "string":
                 case "var":
                 case "none":
+                case "structvarname":
+                case "scripteventname":
+                case "customeventname":
                     return true;
                 default:
                     return false;

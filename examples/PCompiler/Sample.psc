@@ -22,6 +22,9 @@ Event OnInit()
   numbers[0] = 5
   Point p = new Point
   p.X = Sum(numbers)
+  Point[] points = new Point[0]
+  points.Add(p)
+  Count = points.FindStruct("X", 5)
   GotoState("Busy")
 EndEvent
 
