@@ -103,7 +103,7 @@ namespace PCompiler
 			// Where named mappings don't exist, the block is a temp file of the same name.
 			string MemoryName = "PapyrusCompiler." + aGlobalNameBase + ".Data";
 			SharedMemory = OperatingSystem.IsWindows() ? MemoryMappedFile.CreateNew(MemoryName, MemorySizeC) : MemoryMappedFile.CreateFromFile(
-				new FileStream(Path.Combine(Path.GetTempPath(), MemoryName), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose),
+				new FileStream(SharedEvent.TempFilePath(MemoryName), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose),
 				null, MemorySizeC, MemoryMappedFileAccess.ReadWrite, HandleInheritability.None, false);
 			// Auto-reset and initially unset: each Set releases a single wait, and then the event
 			// clears itself.

@@ -120,14 +120,13 @@ namespace PCompiler
             using (ChildAssemblerProcess assembler = new ChildAssemblerProcess(AssemblerPath, Guid.NewGuid().ToString("N"), Path.GetFullPath(OutputFolder), Debug))
             {
                 assembler.AssemblerNotifyHandler += (sender, e) => CompilerNotifyHandler?.Invoke(this, e);
-                assembler.AssemblerErrorHandler += (sender, e) => { iErrorCount++; CompilerErrorHandler?.Invoke(this, e); };
+                assembler.AssemblerErrorHandler += (sender, e) => Error(e.sMessage);
                 try
                 {
                     assembler.Start();
                     bool bOk = assembler.Assemble(asObjName, asAssembly);
                     if (assembler.WaitForExit() != 0 || !bOk)
                     {
-                        iErrorCount++;
                         Error("Assembly of " + asObjName + " failed.");
                     }
                     else
@@ -137,7 +136,6 @@ namespace PCompiler
                 }
                 catch (Exception e) when (e is AssemblerCommunicationException || e is System.ComponentModel.Win32Exception)
                 {
-                    iErrorCount++;
                     Error("Assembly of " + asObjName + " failed: " + e.Message);
                 }
             }
@@ -161,7 +159,6 @@ namespace PCompiler
                 }
                 else
                 {
-                    iErrorCount++;
                     Error("unable to locate script " + asName);
                 }
                 return null;
@@ -359,7 +356,6 @@ namespace PCompiler
                 }
                 else if (words.Length > 0)
                 {
-                    iErrorCount++;
                     Error(FlagsFile + ": invalid flag line \"" + sLine + "\"");
                 }
             }
@@ -368,12 +364,13 @@ namespace PCompiler
 
         private void OnError(string asFile, InternalErrorEventArgs e)
         {
-            iErrorCount++;
             Error(string.Format("{0}({1},{2}): {3}", asFile, e.LineNumber, e.ColumnNumber + 1, e.ErrorText));
         }
 
+        /// <summary>Counts an error against the current file and reports it.</summary>
         private void Error(string asMessage)
         {
+            iErrorCount++;
             CompilerErrorHandler?.Invoke(this, new CompilerNotifyEventArgs(asMessage));
         }
 

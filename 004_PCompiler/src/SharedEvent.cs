@@ -23,8 +23,14 @@ namespace PCompiler
 			}
 			else
 			{
-				FlagPath = Path.Combine(Path.GetTempPath(), aName);
+				FlagPath = TempFilePath(aName);
 			}
+		}
+
+		/// <summary>The file that stands for a named object where named kernel objects don't exist.</summary>
+		public static string TempFilePath(string aName)
+		{
+			return Path.Combine(Path.GetTempPath(), aName);
 		}
 
 		public bool Set()

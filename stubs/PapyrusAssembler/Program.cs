@@ -29,7 +29,7 @@ namespace PapyrusAssembler
 
 			string MemoryName = "PapyrusCompiler." + NameBase + ".Data";
 			using MemoryMappedFile Memory = OperatingSystem.IsWindows() ? MemoryMappedFile.OpenExisting(MemoryName)
-				: MemoryMappedFile.CreateFromFile(Path.Combine(Path.GetTempPath(), MemoryName), FileMode.Open, null, 0);
+				: MemoryMappedFile.CreateFromFile(SharedEvent.TempFilePath(MemoryName), FileMode.Open, null, 0);
 			SharedEvent DataEvent = new SharedEvent("PapyrusCompiler." + NameBase + ".DataEvent");
 			SharedEvent ReceivedEvent = new SharedEvent("PapyrusCompiler." + NameBase + ".ReceivedEvent");
 			string ObjectName = null;
@@ -42,7 +42,9 @@ namespace PapyrusAssembler
 				BinaryReader Reader = new BinaryReader(Stream, Encoding.UTF8, true);
 				BinaryWriter Writer = new BinaryWriter(Stream, Encoding.UTF8, true);
 				string Tag = Encoding.ASCII.GetString(Reader.ReadBytes(4));
-				bool More = false;
+				// The reply tag, and the flag that the init and final replies carry.
+				string Reply = "PABA";
+				bool? Flag = null;
 
 				if (Tag == "PCEX")
 				{
@@ -50,37 +52,34 @@ namespace PapyrusAssembler
 				}
 				if (Tag == "PCIN")
 				{
-					bool Supported = Reader.ReadUInt16() == 1;
-					Stream.Position = 0;
-					Writer.Write(Encoding.ASCII.GetBytes("PAIR"));
-					Writer.Write(Supported);
+					Reply = "PAIR";
+					Flag = Reader.ReadUInt16() == 1;
 				}
 				else if (Tag == "PCID" || Tag == "PCED")
 				{
-					More = Reader.ReadBoolean();
+					bool More = Reader.ReadBoolean();
 					if (Tag == "PCID")
 					{
 						ObjectName = Encoding.UTF8.GetString(Reader.ReadBytes(Reader.ReadInt32()));
 						Received.SetLength(0);
 					}
 					Received.Write(Reader.ReadBytes(Reader.ReadInt32()));
-					Stream.Position = 0;
 					if (More)
 					{
-						Writer.Write(Encoding.ASCII.GetBytes("PAOK"));
+						Reply = "PAOK";
 					}
 					else
 					{
-						bool Success = Assemble(ObjectName, Encoding.UTF8.GetString(Received.ToArray()), Root, Verbose);
-						AllAssembled &= Success;
-						Writer.Write(Encoding.ASCII.GetBytes("PAAF"));
-						Writer.Write(Success);
+						Reply = "PAAF";
+						Flag = Assemble(ObjectName, Encoding.UTF8.GetString(Received.ToArray()), Root, Verbose);
+						AllAssembled &= Flag.Value;
 					}
 				}
-				else
+				Stream.Position = 0;
+				Writer.Write(Encoding.ASCII.GetBytes(Reply));
+				if (Flag.HasValue)
 				{
-					Stream.Position = 0;
-					Writer.Write(Encoding.ASCII.GetBytes("PABA"));
+					Writer.Write(Flag.Value);
 				}
 				ReceivedEvent.Set();
 			}
