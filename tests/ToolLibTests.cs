@@ -23,8 +23,14 @@ public class ToolLibTests
 	}
 
 	[Fact]
-	public void GetIconReturnsNullWhenNoIconIsFound()
+	public void GetIconGivesTheSizeAskedForAndNullWhenNoIconIsFound()
 	{
+		using (var large = ShellIcon.GetIcon(3, true))
+		using (var small = ShellIcon.GetIcon(3, false))
+		{
+			Assert.Equal(32, large.Width);
+			Assert.Equal(16, small.Width);
+		}
 		Assert.Null(ShellIcon.GetIcon(-12345, true));
 	}
 }

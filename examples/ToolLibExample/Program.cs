@@ -1,5 +1,6 @@
 /*
- * Shows an AutoScrollTextBox filling with lines and asks ShellIcon for an icon, then closes.
+ * Shows an AutoScrollTextBox filling with lines and asks ShellIcon for an icon, prints the icon's
+ * size (the stand-in in stubs/Win32Shell gives a blank 32x32 one), then closes.
  */
 using System;
 using System.Windows.Forms;
@@ -24,7 +25,9 @@ static class Program
         form.Shown += (s, e) =>
         {
             var icon = ShellIcon.GetIcon(3, true);
-            box.AppendText("Shell icon 3: " + (icon == null ? "not found" : icon.Width + "x" + icon.Height) + Environment.NewLine);
+            string found = "Shell icon 3: " + (icon == null ? "not found" : icon.Width + "x" + icon.Height);
+            Console.WriteLine(found);
+            box.AppendText(found + Environment.NewLine);
             timer.Start();
         };
         Application.Run(form);
