@@ -29,16 +29,21 @@ public class ElricTests : IDisposable
 		return Process.Start(Info);
 	}
 
-	private string Convert(params string[] asSettings)
+	private string Convert(params string[] asSettings) => Run(new[] { "-ElricOptions.ConvertTarget=" + Path.Combine(sWork, "src"), "-ElricOptions.OutputDirectory=" + Path.Combine(sWork, "dst"),
+		"-ElricOptions.AutoStartConversion=True", "-ElricOptions.CloseWhenFinished=True", "-ElricOptions.DoSubdirectories=True" }.Concat(asSettings).ToArray());
+
+	private static string Run(params string[] asArgs)
 	{
-		using (Process Elric = Start(new[] { "-ElricOptions.ConvertTarget=" + Path.Combine(sWork, "src"), "-ElricOptions.OutputDirectory=" + Path.Combine(sWork, "dst"),
-			"-ElricOptions.AutoStartConversion=True", "-ElricOptions.CloseWhenFinished=True", "-ElricOptions.DoSubdirectories=True" }.Concat(asSettings).ToArray()))
+		using (Process Elric = Start(asArgs))
 		{
-			string sErrors = Elric.StandardError.ReadToEnd();
-			Elric.StandardOutput.ReadToEnd();
-			Assert.True(Elric.WaitForExit(60000));
+			var Errors = Elric.StandardError.ReadToEndAsync();
+			Elric.StandardOutput.ReadToEndAsync();
+			bool bExited = Elric.WaitForExit(60000);
+			if (!bExited)
+				Elric.Kill();
+			Assert.True(bExited);
 			Assert.Equal(0, Elric.ExitCode);
-			return sErrors;
+			return Errors.Result;
 		}
 	}
 
@@ -73,6 +78,18 @@ public class ElricTests : IDisposable
 		Convert("-ElricOptions.UseFilterScript=True", "-ElricOptions.FilterScript=" + sScript);
 
 		Assert.Equal(new[] { "readme.txt", "rock_n.dds", "wall.dds" }, Converted());
+	}
+
+	[Fact]
+	public void SavesTheNamedConfigFileOnCloseAndStartsFromItAgain()
+	{
+		string sConfig = Path.Combine(sWork, "elric.xml");
+		Convert(sConfig, "-MeshConverter.IgnoreMissing=True");
+		Directory.Delete(Path.Combine(sWork, "dst"), true);
+
+		Run(sConfig);
+		Assert.Equal(new[] { "a.nif", "readme.txt", "rock_n.dds", "sub/b.nif", "wall.dds" }, Converted());
+		Assert.Contains("<IgnoreMissing>true</IgnoreMissing>", File.ReadAllText(sConfig));
 	}
 
 	[Fact]

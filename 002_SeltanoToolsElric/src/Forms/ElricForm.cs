@@ -4,14 +4,18 @@
  * converts the source folder (ElricOptions.ConvertTarget) into the destination folder
  * (ElricOptions.OutputDirectory) with a DirectoryConverter on a ConverterThread, showing progress
  * and the log as it goes. A setting that can't be applied is reported, on standard error and in
- * the window, and the rest still apply.
+ * the window, and the rest still apply. On close, when SaveConfigOnClose is set, the settings are
+ * written back to the config file named on the command line.
  */
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Serialization;
 using Seltano.Tools.Elric.Classes;
 using Seltano.Tools.Elric.Classes.Logging;
 using Seltano.Tools.Elric.Controls;
@@ -26,6 +30,7 @@ namespace Seltano.Tools.Elric.Forms
         private ElricOptions elricOptions = new ElricOptions();
         private readonly ConverterThread converterThread = new ConverterThread();
         private LogDocument log = new LogDocument();
+        private readonly string sConfig;
 
         private readonly TextBox _txtSource = new TextBox();
         private readonly TextBox _txtDest = new TextBox();
@@ -39,7 +44,7 @@ namespace Seltano.Tools.Elric.Forms
 
         public ElricForm(string[] aArgsA)
         {
-            string sConfig = CommandLine.ParseForConfig(aArgsA);
+            sConfig = CommandLine.ParseForConfig(aArgsA);
             if (sConfig != null)
             {
                 try
@@ -222,8 +227,37 @@ namespace Seltano.Tools.Elric.Forms
                 Close();
         }
 
+        /// <summary>
+        /// Writes the settings, with the folders shown in the window, to the config file in the
+        /// form TextureConversionUtils.ReadOptionsFile reads: an ElricOptionsFile root holding the
+        /// three serialized sections.
+        /// </summary>
+        private void SaveConfig()
+        {
+            elricOptions.ConvertTarget = _txtSource.Text;
+            elricOptions.OutputDirectory = _txtDest.Text;
+            try
+            {
+                using (XmlTextWriter writer = new XmlTextWriter(sConfig, Encoding.UTF8) { Formatting = Formatting.Indented })
+                {
+                    writer.WriteStartDocument();
+                    writer.WriteStartElement("ElricOptionsFile");
+                    new XmlSerializer(typeof(MeshConverter)).Serialize(writer, meshConverter);
+                    new XmlSerializer(typeof(TextureConverter)).Serialize(writer, textureConverter);
+                    new XmlSerializer(typeof(ElricOptions)).Serialize(writer, elricOptions);
+                    writer.WriteEndElement();
+                }
+            }
+            catch (Exception ex)
+            {
+                ReportError(string.Format("Could not save config file {0}: {1}", sConfig, ex.Message));
+            }
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            if (elricOptions.SaveConfigOnClose && sConfig != null)
+                SaveConfig();
             converterThread.Dispose();
             meshConverter.Dispose();
             textureConverter.Dispose();
