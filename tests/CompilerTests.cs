@@ -48,6 +48,18 @@ public class CompilerTests : IDisposable
 	}
 
 	[Fact]
+	public void NamespacedScriptCompiledByPathGoesThroughTheAssemblerOnlyFromItsFolders()
+	{
+		Assert.True(MakeCompiler().Compile(new[] { Path.Combine(sScripts, "Quests", "Helper.psc") }), string.Join("\n", pErrors));
+		Assert.Contains(".object Quests:Helper Sample", File.ReadAllText(Path.Combine(sOut, "quests", "helper.pex")));
+
+		string sMisplaced = Path.Combine(sOut, "Helper.psc");
+		File.Copy(Path.Combine(sScripts, "Quests", "Helper.psc"), sMisplaced);
+		Assert.False(MakeCompiler().Compile(new[] { sMisplaced }));
+		Assert.Contains(pErrors, s => s.EndsWith("Helper.psc(1,1): script quests:helper cannot be in the file Helper.psc"));
+	}
+
+	[Fact]
 	public void MissingAssemblerFailsTheScript()
 	{
 		Compiler compiler = MakeCompiler();

@@ -62,10 +62,14 @@ namespace PCompiler
             return iTotalErrors == 0;
         }
 
+        /// <summary>
+        /// Compiles a script given by its file, or by its object name ("a:b:name", with or without
+        /// ".psc"), which is looked up as imports are.
+        /// </summary>
         private void CompileFile(string asFile, StringTemplateGroup apTemplates)
         {
-            string sName = Path.GetFileNameWithoutExtension(asFile).ToLowerInvariant();
-            ScriptObjectType obj = LoadObject(sName, asFile, null);
+            string sName = asFile.EndsWith(".psc", StringComparison.OrdinalIgnoreCase) ? asFile.Substring(0, asFile.Length - 4) : asFile;
+            ScriptObjectType obj = File.Exists(asFile) ? LoadObject(null, asFile, null) : LoadObject(sName.ToLowerInvariant(), FindScript(sName), null);
             if (obj == null || iErrorCount > 0)
             {
                 return;
@@ -143,11 +147,12 @@ namespace PCompiler
 
         /// <summary>
         /// Parses a script and the scripts it builds on, registering it and its structs as known
-        /// types; null when it can't be found or read.
+        /// types; null when it can't be found or read. A null name takes the script's own, which
+        /// its file's folders must match; the folder holding those folders is then searched first.
         /// </summary>
         private ScriptObjectType LoadObject(string asName, string asFile, IToken apErrorToken)
         {
-            if (pKnownTypes.TryGetValue(asName, out ScriptComplexType known))
+            if (asName != null && pKnownTypes.TryGetValue(asName, out ScriptComplexType known))
             {
                 return known as ScriptObjectType;
             }
@@ -174,10 +179,12 @@ namespace PCompiler
             {
                 return null;
             }
-            if (obj.Name != asName)
+            string sRootFolder = asName == null ? RootFolder(obj.Name, asFile) : null;
+            if (asName == null ? sRootFolder == null : obj.Name != asName)
             {
                 OnError(asFile, new InternalErrorEventArgs(string.Format("script {0} cannot be in the file {1}", obj.Name, Path.GetFileName(asFile)), 1, 0));
             }
+            sMainFolder = sRootFolder ?? sMainFolder;
             obj.pObjTokenStream = tokens;
             pKnownTypes[obj.Name] = obj;
             foreach (KeyValuePair<string, ScriptStructType> structType in obj.Structs)
@@ -305,6 +312,24 @@ namespace PCompiler
                 OnError(sMainFile, new InternalErrorEventArgs("unknown type " + asRawType, apErrorToken.Line, apErrorToken.CharPositionInLine));
             }
             return sType;
+        }
+
+        /// <summary>
+        /// The folder that holds a script's file under its name's parts as folders, names matched
+        /// without case; null when the file's name and folders don't match the script's name.
+        /// </summary>
+        private static string RootFolder(string asName, string asFile)
+        {
+            string sPath = Path.ChangeExtension(Path.GetFullPath(asFile), null);
+            foreach (string sPart in asName.Split(':').Reverse())
+            {
+                if (sPath == null || !string.Equals(Path.GetFileName(sPath), sPart, StringComparison.OrdinalIgnoreCase))
+                {
+                    return null;
+                }
+                sPath = Path.GetDirectoryName(sPath);
+            }
+            return sPath;
         }
 
         /// <summary>The file of a script: its name's parts as folders, in the main folder, then each import folder.</summary>
