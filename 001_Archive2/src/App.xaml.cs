@@ -71,7 +71,7 @@ namespace Archive2
       }
       catch (Exception e)
       {
-        if (ProcessedCommandLineArgs.ConsoleMode)
+        if (ProcessedCommandLineArgs == null || ProcessedCommandLineArgs.ConsoleMode)
         {
           Console.Error.WriteLine(e);
           Shutdown(-1);
