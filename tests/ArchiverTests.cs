@@ -52,6 +52,9 @@ public class ArchiverTests : IDisposable
 
 		Assert.Equal(new[] { "meshes/sub/b.bin" }, Directory.EnumerateFiles(sOut, "*", SearchOption.AllDirectories).Select(f => Path.GetRelativePath(sOut, f)));
 		Assert.Equal(CommandLineArchiver.RunResult.NoFiles, Run(sSource, "-c=" + sArchive, "-excludeFilters=.", "-q"));
+		// A blank line in the exclude file excludes nothing.
+		File.WriteAllText(sExcludeFile, "*.tmp\n\n");
+		Assert.Equal(CommandLineArchiver.RunResult.OK, Run(sSource, "-c=" + sArchive, "-excludeFile=" + sExcludeFile, "-q"));
 	}
 
 	[Fact]

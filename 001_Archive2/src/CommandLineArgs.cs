@@ -168,6 +168,10 @@ namespace Archive2 {
                     using (StreamReader reader = new StreamReader(ExcludeFile)) {
                         string line;
                         while ((line = reader.ReadLine()) != null) {
+                            if (string.IsNullOrWhiteSpace(line)) {
+                                continue;
+                            }
+
                             // Regex.Escape will escape * to stars, then we'll change them to .*
                             string pattern = Regex.Escape(line).Replace(@"\*", ".*");
                             // Each line becomes an unanchored, case-insensitive pattern:
