@@ -294,8 +294,8 @@ namespace Archive2
             if (OpenDialog.ShowDialog(this) == true)
             {
                 // Each line of the list file is one path: an existing file is added with its name
-                // worked out from the Data root, and any other line is handed to
-                // AddFolderToArchive as a folder.
+                // worked out from the Data root, an existing folder is handed to
+                // AddFolderToArchive, and any other non-blank line is logged as an error.
                 using (StreamReader Reader = new StreamReader(OpenDialog.FileName))
                 {
                     string sLine;
@@ -303,8 +303,10 @@ namespace Archive2
                     {
                         if (System.IO.File.Exists(sLine))
                             AddFileToArchive(sLine, string.Empty);
-                        else
+                        else if (Directory.Exists(sLine))
                             AddFolderToArchive(sLine);
+                        else if (!string.IsNullOrWhiteSpace(sLine))
+                            WriteErrorToLog(string.Format("Skipped non-existing path \"{0}\"", sLine));
                     }
                 }
             }
@@ -741,8 +743,8 @@ namespace Archive2
 
         private bool SaveAndCheckIfShouldContinue()
         {
-            // Defaults to continue when nothing is dirty or the user picks No; only Cancel stops
-            // the caller, and Yes continues after SaveArchive whatever its outcome.
+            // Defaults to continue when nothing is dirty or the user picks No; Cancel stops the
+            // caller, and Yes continues only if SaveArchive left the archive clean.
             bool bContinue = true;
 
             // has the current archive been saved yet?
@@ -758,6 +760,7 @@ namespace Archive2
                 {
                     // save the file
                     SaveArchive();
+                    bContinue = !bDirty;
                 }
             }
 
