@@ -234,9 +234,20 @@ namespace Seltano.Tools.ElricInterop
         public void SetDefaults()
         {
             Thread.BeginThreadAffinity();
-            // Only the native call runs here; no managed field is assigned, so the properties keep
-            // the values callers last set in this object.
+            // After the native call, the managed fields return to the state a new instance starts with.
             Module1.bgf();
+            _sOutputDirectory = null;
+            _bUseFilterScript = false;
+            _sFilterScript = null;
+            _bSaveLog = false;
+            _sLogFile = null;
+            _bCloseWhenFinished = false;
+            _bSaveConfigOnClose = true;
+            _bDoSubdirectories = false;
+            _bForceOverwrite = false;
+            _bOverwriteIfNewer = false;
+            _bAutoStartConversion = false;
+            _sConvertTarget = null;
             Thread.EndThreadAffinity();
         }
 
