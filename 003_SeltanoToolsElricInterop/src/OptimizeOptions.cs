@@ -83,6 +83,7 @@ namespace Seltano.Tools.ElricInterop
 				{
 					// The native destructor runs before Free, so the settings are torn down while
 					// their memory is still valid.
+					pParent = null;
 					NativeMethods.DestructOptimizeOptions(pOptOpt);
 					NativeMethods.Free(pOptOpt);
 				}
