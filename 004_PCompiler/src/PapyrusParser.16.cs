@@ -104,8 +104,8 @@ public partial class PapyrusParser : Parser
             			    // predicate reports false.
             			    if ( state.backtracking > 0 ) {state.failed = true; return retval;}
             		            // Outside backtracking, zero EOLs raise an EarlyExitException with
-            		            // decision number 78, which the catch below handles.
-            		            EarlyExitException eee11 = new EarlyExitException( 78, input );
+            		            // decision number 11, which the catch below handles.
+            		            EarlyExitException eee11 = new EarlyExitException( 11, input );
             		            throw eee11;
             		}
             	    cnt11++;
