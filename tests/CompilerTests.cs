@@ -45,6 +45,14 @@ public class CompilerTests : IDisposable
 		Assert.False(compiler.Compile(new[] { Path.Combine(sScripts, "Bad.psc") }));
 		Assert.Contains(pErrors, s => s.EndsWith("Bad.psc(4,7): type mismatch while assigning to a int (cast missing or types unrelated)"));
 		Assert.False(File.Exists(Path.Combine(sOut, "bad.pas")));
+
+		// An operand that only the other one casts to still has to be a number.
+		string sMixed = Path.Combine(sOut, "Mixed.psc");
+		File.WriteAllText(sMixed, "Scriptname Mixed\n\nFunction F()\n  string s = 1 - \"text\"\n  bool b = 2 * true\nEndFunction\n");
+		compiler.ImportFolders.Add(sScripts);
+		Assert.False(compiler.Compile(new[] { sMixed }));
+		Assert.Contains(pErrors, s => s.EndsWith("Mixed.psc(4,16): cannot subtract a int from a string (cast missing or types unrelated)"));
+		Assert.Contains(pErrors, s => s.EndsWith("Mixed.psc(5,14): cannot multiply a int with a bool (cast missing or types unrelated)"));
 	}
 
 	[Fact]

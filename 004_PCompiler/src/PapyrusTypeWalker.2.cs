@@ -134,6 +134,11 @@ public partial class PapyrusTypeWalker : TreeParser
                     // Only B's type can take A, so B wins. For example, if A is int, B is float
                     // and int cannot take a float, the result is float and A gets cast.
                     arbCastToA = false;
+                    if (apTypeB.VarType != "int" && apTypeB.VarType != "float")
+                    {
+                        // cannot add/subtract between types that are not numbers
+                        bIsOpValid = false;
+                    }
                 }
             }
             else if (apTypeA.VarType != "int" && apTypeA.VarType != "float")
@@ -238,6 +243,11 @@ public partial class PapyrusTypeWalker : TreeParser
             else
             {
                 arbCastToA = false;
+                if (apTypeB.VarType != "int" && apTypeB.VarType != "float")
+                {
+                    // cannot multiply/divide between types that are not numbers
+                    bIsTypeValid = false;
+                }
             }
         }
         else if (apTypeA.VarType != "int" && apTypeA.VarType != "float")
@@ -246,7 +256,8 @@ public partial class PapyrusTypeWalker : TreeParser
             bIsTypeValid = false;
         }
 
-        // This is false only when B casts to A but A is not int or float, as with two bools.
+        // This is false only when the operand types cast but the chosen type is not int or float,
+        // as with two bools.
         if (!bIsTypeValid)
         {
             OnError(sError, apOpToken.Line, apOpToken.CharPositionInLine);
