@@ -765,7 +765,7 @@ namespace PCompiler
 						if (!bCanCast && apTargetType.IsArray)
 						{
 							bCanCast = true;
-							ScriptVariableType pTargetElemTypeRes = CheckCast(new ScriptVariableType(apSourceType.ArrayElementType), new ScriptVariableType(apTargetType.ArrayElementType), apCastToken);
+							ScriptVariableType pTargetElemTypeRes = CheckCast(new ScriptVariableType(apSourceType.ArrayElementType), new ScriptVariableType(apTargetType.ArrayElementType), apCastToken, true);
 						}
 					}
 					else if (apSourceType.IsStructType)
