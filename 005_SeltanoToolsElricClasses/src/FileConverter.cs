@@ -191,174 +191,180 @@ namespace Seltano.Tools.Elric.Classes
          _TextureConverter.Logger = logger;
          // add our ErrorInfo delegate to receive error reporting from our converters etc.
          Common.ErrorInfo += Common_ErrorInfo;
-
-         // notify
-         if (ConversionStarted != null)
-            ConversionStarted();
-
-         // lock our current values so that these get restored when we call ResetToLock.
-         _MeshConverter.LockValues();
-         // Snapshot of the converter settings; ResetToLock restores it after each file so a filter
-         // script's changes only affect that file.
-         _TextureConverter.LockValues();
-         // for each file ...
-         foreach (string file in _Files)
+         try
          {
-            // check to make sure we haven't been told to abort - must lock first as we don't know when Abort
-            // will be called.
-            bool doAbort;
-            // Abort runs on another thread; the flag is read only under abortLock and tested once
-            // per file, so the current file always finishes.
-            lock (abortLock)
-            {
-               doAbort = abortProcessing;
-            }
+            // notify
+            if (ConversionStarted != null)
+               ConversionStarted();
 
-            if(doAbort)
-               break;
-            // skip flag for later use.
-            bool bSkip = false;
-            // create a QueueInfo for this conversion - we can't be processing more than one file at a time so
-            // just store the integer.
-            curLoggerID = logger.StartConversion(file);
-            // make the full destination path
-            string destFullName = _sDestDir + System.IO.Path.GetFileName(file);
-            // get the type of file we're dealing with - mesh, normal map
-            ConvertType csType = GetConvertType(file);
-            // Computed before filtering and passed by ref so the filter script can change the
-            // texture type used for conversion.
-            TextureConverter.TextureType ttType = TextureConversionUtils.GetTextureType(file);
-
-            // check if we should process this file (only process files which already exist
-            // if the user has set the appropriate option, for instance) by asking ShouldProcessFile
-            FilterScript.Result filterResult = ShouldProcessFile(file, csType, ref ttType);
-            // Skip leaves the file alone; SkipAndCopy and a failed conversion go to the copy step
-            // below.
-            if (filterResult == FilterScript.Result.Process)
+            // lock our current values so that these get restored when we call ResetToLock.
+            _MeshConverter.LockValues();
+            // Snapshot of the converter settings; ResetToLock restores it after each file so a filter
+            // script's changes only affect that file.
+            _TextureConverter.LockValues();
+            // for each file ...
+            foreach (string file in _Files)
             {
-               // determine which function to use in the converter object
-               if (csType == ConvertType.Mesh)
+               // check to make sure we haven't been told to abort - must lock first as we don't know when Abort
+               // will be called.
+               bool doAbort;
+               // Abort runs on another thread; the flag is read only under abortLock and tested once
+               // per file, so the current file always finishes.
+               lock (abortLock)
                {
-                  // convert
-                  bool success;
-                  // ensure our readonly flag is correct
-                  FileInfo tmp = new FileInfo(destFullName);
-                  // Clears read-only on an existing destination so the converter can overwrite it.
-                  if(tmp.Exists)
-                     tmp.IsReadOnly = false;
-                  success = _MeshConverter.ConvertMeshFile(file, destFullName, curLoggerID);
+                  doAbort = abortProcessing;
+               }
 
-                  // copy?
-                  if (!success)
+               if(doAbort)
+                  break;
+               // skip flag for later use.
+               bool bSkip = false;
+               // create a QueueInfo for this conversion - we can't be processing more than one file at a time so
+               // just store the integer.
+               curLoggerID = logger.StartConversion(file);
+               // make the full destination path
+               string destFullName = _sDestDir + System.IO.Path.GetFileName(file);
+               // get the type of file we're dealing with - mesh, normal map
+               ConvertType csType = GetConvertType(file);
+               // Computed before filtering and passed by ref so the filter script can change the
+               // texture type used for conversion.
+               TextureConverter.TextureType ttType = TextureConversionUtils.GetTextureType(file);
+
+               // check if we should process this file (only process files which already exist
+               // if the user has set the appropriate option, for instance) by asking ShouldProcessFile
+               FilterScript.Result filterResult = ShouldProcessFile(file, csType, ref ttType);
+               // Skip leaves the file alone; SkipAndCopy and a failed conversion go to the copy step
+               // below.
+               if (filterResult == FilterScript.Result.Process)
+               {
+                  // determine which function to use in the converter object
+                  if (csType == ConvertType.Mesh)
                   {
-                     // save skip flag
-                     bSkip = true;
+                     // convert
+                     bool success;
+                     // ensure our readonly flag is correct
+                     FileInfo tmp = new FileInfo(destFullName);
+                     // Clears read-only on an existing destination so the converter can overwrite it.
+                     if(tmp.Exists)
+                        tmp.IsReadOnly = false;
+                     success = _MeshConverter.ConvertMeshFile(file, destFullName, curLoggerID);
+
+                     // copy?
+                     if (!success)
+                     {
+                        // save skip flag
+                        bSkip = true;
+                     }
+                  }
+                  else if (csType == ConvertType.Texture)
+                  {
+                     // NOTE: we cannot use GetExtension as this could fail with texture.nif.dds
+                     // replace the existing NIF extension, if any (and the dot) with .dds
+                     destFullName = Path.ChangeExtension(destFullName, ".dds");
+                     // ensure our readonly flag is correct
+                     FileInfo dest = new FileInfo(destFullName);
+                     if (dest.Exists)
+                        dest.IsReadOnly = false;
+                     // convert
+                     bool success;
+                     // The texture converter is given the destination directory, not a file name, and
+                     // writes the .dds there itself.
+                     success = _TextureConverter.ConvertTextureFile(ttType, file, Path.GetDirectoryName(destFullName), curLoggerID);
+                     // copy?
+                     if (!success)
+                     {
+                        // save skip flag
+                        bSkip = true;
+                        destFullName = _sDestDir + System.IO.Path.GetFileName(file);
+                     }
+                     // Also restored below for every file; this extra call runs straight after the
+                     // texture conversion.
+                     _TextureConverter.ResetToLock();
                   }
                }
-               else if (csType == ConvertType.Texture)
+               else
                {
-                  // NOTE: we cannot use GetExtension as this could fail with texture.nif.dds
-                  // replace the existing NIF extension, if any (and the dot) with .dds
-                  destFullName = Path.ChangeExtension(destFullName, ".dds");
-                  // ensure our readonly flag is correct
-                  FileInfo dest = new FileInfo(destFullName);
-                  if (dest.Exists)
-                     dest.IsReadOnly = false;
-                  // convert
-                  bool success;
-                  // The texture converter is given the destination directory, not a file name, and
-                  // writes the .dds there itself.
-                  success = _TextureConverter.ConvertTextureFile(ttType, file, Path.GetDirectoryName(destFullName), curLoggerID);
-                  // copy?
-                  if (!success)
-                  {
-                     // save skip flag
-                     bSkip = true;
-                  }
-                  // Also restored below for every file; this extra call runs straight after the
-                  // texture conversion.
-                  _TextureConverter.ResetToLock();
+                  // Process with a failed conversion and SkipAndCopy both copy; Skip does not.
+                  bSkip = filterResult == FilterScript.Result.SkipAndCopy;
                }
-            }
-            else
-            {
-               // Process with a failed conversion and SkipAndCopy both copy; Skip does not.
-               bSkip = filterResult == FilterScript.Result.SkipAndCopy;
-            }
-            // never 'skip and copy' .tga files
-            bSkip = bSkip && Path.GetExtension(file).ToLowerInvariant() != ".tga";
+               // never 'skip and copy' .tga files
+               bSkip = bSkip && Path.GetExtension(file).ToLowerInvariant() != ".tga";
 
-            // copy the original (or maybe converted!) file across if we're supposed to still process it
-            if (bSkip)
-            {
-               // destFile may be redirected to an existing .dds or .ddx below so the overwrite
-               // tests use its timestamp, but the copy still goes to destFullName.
-               FileInfo destFile = new FileInfo(destFullName);
-               FileInfo srcFile = new FileInfo(file);
-               // start by assuming that we haven't skipped the file, and therefore are going to copy it (whether it already exists or not).
-               bool bWillCopyFile = !File.Exists(destFullName);
-               if (bWillCopyFile && csType == ConvertType.Texture)
+               // copy the original (or maybe converted!) file across if we're supposed to still process it
+               if (bSkip)
                {
-                  // if the above failed and the FileType is a texture, then we might have only
-                  // skipped because the destination was a DDS - have to check both DDS and AMD-DDS-former-DirectXML (.DDX) filetypes here.
-                  destFile = new FileInfo(Path.ChangeExtension(destFullName, ".dds"));
-                  if (destFile.Exists)
-                     bWillCopyFile = false;
-                  else
+                  // destFile may be redirected to an existing .dds or .ddx below so the overwrite
+                  // tests use its timestamp, but the copy still goes to destFullName.
+                  FileInfo destFile = new FileInfo(destFullName);
+                  FileInfo srcFile = new FileInfo(file);
+                  // start by assuming that we haven't skipped the file, and therefore are going to copy it (whether it already exists or not).
+                  bool bWillCopyFile = !File.Exists(destFullName);
+                  if (bWillCopyFile && csType == ConvertType.Texture)
                   {
-                     destFile = new FileInfo(Path.ChangeExtension(destFullName, ".ddx"));
+                     // if the above failed and the FileType is a texture, then we might have only
+                     // skipped because the destination was a DDS - have to check both DDS and AMD-DDS-former-DirectXML (.DDX) filetypes here.
+                     destFile = new FileInfo(Path.ChangeExtension(destFullName, ".dds"));
                      if (destFile.Exists)
                         bWillCopyFile = false;
+                     else
+                     {
+                        destFile = new FileInfo(Path.ChangeExtension(destFullName, ".ddx"));
+                        if (destFile.Exists)
+                           bWillCopyFile = false;
+                     }
                   }
-               }
 
-               // An existing destination is replaced when overwrite is on, or when
-               // overwrite-if-newer is on and the source's LastWriteTime is strictly later.
-               if (!bWillCopyFile)
-               {
-                  // check if we want to overwrite anyway
-                  if (_bOverwrite)
-                     bWillCopyFile = true;
-                  else if (_bOverwriteIfNewer)
+                  // An existing destination is replaced when overwrite is on, or when
+                  // overwrite-if-newer is on and the source's LastWriteTime is strictly later.
+                  if (!bWillCopyFile)
                   {
-                     if (srcFile.LastWriteTime > destFile.LastWriteTime)
+                     // check if we want to overwrite anyway
+                     if (_bOverwrite)
                         bWillCopyFile = true;
+                     else if (_bOverwriteIfNewer)
+                     {
+                        if (srcFile.LastWriteTime > destFile.LastWriteTime)
+                           bWillCopyFile = true;
+                     }
+                  }
+
+                  // Copying a file onto itself is skipped; the non-short-circuit & still evaluates
+                  // both sides, with no side effect here.
+                  if (file != destFullName & bWillCopyFile)
+                  {
+                     // some destination file types for textures are read-only by default.
+                     if (destFile.Exists && destFile.IsReadOnly)
+                        destFile.IsReadOnly = false;
+                     File.Copy(file, destFullName, true);
+                     logger.SetDestinationInfo(curLoggerID, "Filename", destFullName);
                   }
                }
+               // Run for every file, processed or not, so a filter script's changes never carry over
+               // to the next file.
+               _MeshConverter.ResetToLock();
+               _TextureConverter.ResetToLock();
+               logger.FinishConversion(curLoggerID);
+               // Later ErrorInfo messages outside a file go to id -1.
+               curLoggerID = -1;
 
-               // Copying a file onto itself is skipped; the non-short-circuit & still evaluates
-               // both sides, with no side effect here.
-               if (file != destFullName & bWillCopyFile)
-               {
-                  // some destination file types for textures are read-only by default.
-                  if (destFile.Exists && destFile.IsReadOnly)
-                     destFile.IsReadOnly = false;
-                  File.Copy(file, destFullName, true);
-                  logger.SetDestinationInfo(curLoggerID, "Filename", destFullName);
-               }
+               // tell our observers we've finished this file.
+               if (FileProcessed != null)
+                  FileProcessed(file);
             }
-            // Run for every file, processed or not, so a filter script's changes never carry over
-            // to the next file.
-            _MeshConverter.ResetToLock();
-            _TextureConverter.ResetToLock();
-            logger.FinishConversion(curLoggerID);
-            // Later ErrorInfo messages outside a file go to id -1.
-            curLoggerID = -1;
-
-            // tell our observers we've finished this file.
-            if (FileProcessed != null)
-               FileProcessed(file);
          }
-         // remove our loggers
-         _MeshConverter.Logger = null;
-         // Unhooked after the loop, including after an abort, so converter errors after the batch
-         // are not logged against a stale id.
-         _TextureConverter.Logger = null;
-         Common.ErrorInfo -= Common_ErrorInfo;
+         finally
+         {
+            // remove our loggers
+            _MeshConverter.Logger = null;
+            // Unhooked after the loop, even after an abort or an exception, so converter errors after the batch
+            // are not logged against a stale id.
+            _TextureConverter.Logger = null;
+            Common.ErrorInfo -= Common_ErrorInfo;
 
-         // notify
-         if (ConversionFinished != null)
-            ConversionFinished();
+            // notify
+            if (ConversionFinished != null)
+               ConversionFinished();
+         }
       }
 
       /// <summary>
