@@ -86,6 +86,8 @@ public class ElricTests : IDisposable
 		string sConfig = Path.Combine(sWork, "elric.xml");
 		Convert(sConfig, "-MeshConverter.IgnoreMissing=True");
 		Directory.Delete(Path.Combine(sWork, "dst"), true);
+		// A section it does not know is passed over.
+		File.WriteAllText(sConfig, File.ReadAllText(sConfig).Replace("</ElricOptionsFile>", "<Notes /></ElricOptionsFile>"));
 
 		Run(sConfig);
 		Assert.Equal(new[] { "a.nif", "readme.txt", "rock_n.dds", "sub/b.nif", "wall.dds" }, Converted());

@@ -95,6 +95,10 @@ namespace Seltano.Tools.Elric.Classes
                                         _TextureConverter = (TextureConverter)ser.Deserialize(reader);
                                         break;
                                     }
+
+                                default:
+                                    reader.Skip();
+                                    break;
                             }
                             break;
 
