@@ -113,9 +113,9 @@ namespace PapyrusProfileAnalyzer
                 }
                 else if (range.Item2 == unavailableTimeC)
                 {
-                    // A pause with no resume holds the result at the pause start, less the pauses
+                    // A pause with no resume holds a later time at the pause start, less the pauses
                     // counted before it.
-                    return range.Item1 - pauseAdjustment;
+                    return Math.Min(aTimeMS, range.Item1) - pauseAdjustment;
                 }
                 else if (range.Item1 < aTimeMS)
                 {
