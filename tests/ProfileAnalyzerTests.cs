@@ -42,6 +42,20 @@ public class ProfileAnalyzerTests
 	}
 
 	[Fact]
+	public void CallsFollowingOnOneStackBeforeAnOpenPauseKeepTheirTimes()
+	{
+		string path = Path.GetTempFileName();
+		File.WriteAllLines(path, new[] { "100000^Push^1^0^[Obj]^.Script.Func", "103000^Pop^1^0^[Obj]^.Script.Func",
+			"105000^Push^1^0^[Obj]^.Script.Func", "108000^Pop^1^0^[Obj]^.Script.Func", "120000^VM_Pause" });
+		var data = Load(path);
+		data.TrimPauses = true;
+
+		Assert.Equal(2, data.Calls.Count);
+		Assert.Equal(6f, data.Functions.Single().TotalTimeMS, 3);
+		File.Delete(path);
+	}
+
+	[Fact]
 	public void SameLogTwiceMergesIntoOneSetOfEntries()
 	{
 		var data = Load("data/profile.log", "data/profile.log");

@@ -263,7 +263,9 @@ namespace PapyrusProfileAnalyzer {
 					lFoundOpenCall = new ProfileCall( curEntry.StackFrame );
 					lFoundOpenCall.AddEntry( curEntry );
 					profileCallsA.Add( lOpenCallsStack.Pop() );
-					lOpenCallsStack.Peek().ChildCalls.Add( lFoundOpenCall );
+					if( lOpenCallsStack.Count > 0 ) {
+						lOpenCallsStack.Peek().ChildCalls.Add( lFoundOpenCall );
+					}
 					lOpenCallsStack.Push( lFoundOpenCall );
 				}
 			}
