@@ -41,7 +41,17 @@ namespace PapyrusStackDumpAnalyzer
 			get { return this.dumps; }
 		}
 
-		public LogDump SelectedDump { get; set; }
+		private LogDump selectedDump;
+
+		public LogDump SelectedDump
+		{
+			get { return this.selectedDump; }
+			set
+			{
+				this.selectedDump = value;
+				this.NotifyPropertyChanged("SelectedDump");
+			}
+		}
 
 		public string Filename
 		{
