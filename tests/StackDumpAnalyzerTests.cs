@@ -58,6 +58,21 @@ public class StackDumpAnalyzerTests
 	}
 
 	[Fact]
+	public void LineInAFunctionNameAndABarePrefixLineAreRead()
+	{
+		string path = Path.GetTempFileName();
+		File.WriteAllLines(path, File.ReadAllLines("data/stackdump.log").Select(l => l.Replace("Helper()", "LineUp()")).Append("[12/24/2026 - 08:00:06AM]"));
+		var log = new LogFile(path);
+		var changed = new System.Collections.Generic.List<string>();
+		log.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+		log.Read();
+
+		Assert.Equal(30, log.Dumps[0].Stacks[0].Frames[0].LineNumber);
+		Assert.Contains("SelectedDump", changed);
+		File.Delete(path);
+	}
+
+	[Fact]
 	public void MalformedDumpGivesParseErrorWithItsLine()
 	{
 		string path = Path.GetTempFileName();

@@ -162,9 +162,9 @@ namespace PapyrusStackDumpAnalyzer {
 				sfileName = StackParseUtilities.GetTextBetween( asLine, "- ", " Line" );	// filename
 				NotifyPropertyChanged( "FileName" );
 
-				// Takes everything after the first "Line" up to the end of the line. TryParse
+				// Takes everything after the last "Line" up to the end of the line. TryParse
 				// accepts the surrounding whitespace, so " 12" gives 12.
-				string sLineNumber = StackParseUtilities.GetTextBetween( asLine, "Line", "" );
+				string sLineNumber = asLine.Substring( asLine.LastIndexOf( "Line" ) + "Line".Length );
 				if (!int.TryParse( sLineNumber, out ilineNumber )) {
 					ilineNumber = -1;					// line number
 				}
@@ -350,7 +350,7 @@ namespace PapyrusStackDumpAnalyzer {
 			if (!string.IsNullOrEmpty( sLine )) {
 				int iFirstCloseIndex = sLine.IndexOf( ']' );
 				if (iFirstCloseIndex != -1) {
-					sLine = sLine.Substring( iFirstCloseIndex + 2 );
+					sLine = sLine.Substring( Math.Min( iFirstCloseIndex + 2, sLine.Length ) );
 				}
 			}
 			return sLine;
