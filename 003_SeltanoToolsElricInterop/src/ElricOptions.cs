@@ -213,9 +213,10 @@ namespace Seltano.Tools.ElricInterop
                 // The affinity pair spans both native calls, so they run on the same
                 // operating-system thread.
                 Thread.BeginThreadAffinity();
-                // The value from Module1.bgg goes straight into Module1.axu, and the string that
-                // comes back is returned unchanged.
-                var text = Module1.axu(Module1.bgg());
+                // The value from NativeMethods.GetPlatformName goes straight into
+                // NativeMethods.ToManagedString, and the string that comes back is returned
+                // unchanged.
+                var text = NativeMethods.ToManagedString(NativeMethods.GetPlatformName());
                 Thread.EndThreadAffinity();
                 return text;
             }
@@ -224,8 +225,8 @@ namespace Seltano.Tools.ElricInterop
         public ElricOptions()
         {
             Thread.BeginThreadAffinity();
-            // Module1.bgh runs before any managed field is set.
-            Module1.bgh();
+            // NativeMethods.InitializeElricOptions runs before any managed field is set.
+            NativeMethods.InitializeElricOptions();
             // Set after the native call, so a new instance starts with this flag true.
             SaveConfigOnClose = true;
             Thread.EndThreadAffinity();
@@ -235,7 +236,7 @@ namespace Seltano.Tools.ElricInterop
         {
             Thread.BeginThreadAffinity();
             // After the native call, the managed fields return to the state a new instance starts with.
-            Module1.bgf();
+            NativeMethods.SetElricOptionsDefaults();
             _sOutputDirectory = null;
             _bUseFilterScript = false;
             _sFilterScript = null;

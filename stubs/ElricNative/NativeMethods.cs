@@ -42,16 +42,6 @@ namespace Seltano.Tools.ElricInterop
         }
     }
 
-    internal static unsafe class Module1
-    {
-        private static readonly IntPtr Platform = Marshal.StringToHGlobalAnsi(Environment.OSVersion.Platform.ToString());
-
-        internal static sbyte* bgg() { return (sbyte*)Platform; }
-        internal static string axu(sbyte* apText) { return new string(apText); }
-        internal static void bgh() { }
-        internal static void bgf() { }
-    }
-
     internal static unsafe class NativeMethods
     {
         private const int OptimizeSizeC = 280;
@@ -62,8 +52,14 @@ namespace Seltano.Tools.ElricInterop
         private static ELTextureConverter.ForcedTextureFormat eForcedFormat;
         private static readonly Dictionary<ELTextureConverter.ForcedTextureFormat, IntPtr> FormatNames = new Dictionary<ELTextureConverter.ForcedTextureFormat, IntPtr>();
 
+        private static readonly IntPtr Platform = Marshal.StringToHGlobalAnsi(Environment.OSVersion.Platform.ToString());
+
         internal static bool InitElricLib() { return true; }
         internal static void ShutdownElricLib() { }
+
+        internal static sbyte* GetPlatformName() { return (sbyte*)Platform; }
+        internal static void InitializeElricOptions() { }
+        internal static void SetElricOptionsDefaults() { }
 
         internal static void* Allocate(uint auiSize)
         {
