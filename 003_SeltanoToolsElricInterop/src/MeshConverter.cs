@@ -211,9 +211,9 @@ namespace Seltano.Tools.ElricInterop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose(Boolean A_0)
+        protected virtual void Dispose(Boolean bDisposing)
         {
-            if (!A_0)
+            if (!bDisposing)
             {
                 CleanUp();
             }

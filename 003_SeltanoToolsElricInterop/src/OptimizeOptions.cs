@@ -73,9 +73,9 @@ namespace Seltano.Tools.ElricInterop
         /// passes. A false argument releases nothing. Every property dereferences pParent, so no
         /// member may be used after disposal.
         /// </summary>
-        protected virtual unsafe void Dispose(bool A_0)
+        protected virtual unsafe void Dispose(bool bDisposing)
         {
-            if (A_0)
+            if (bDisposing)
             {
 				ELOptimizeOptions* pOptOpt = pParent;
 

@@ -65,10 +65,10 @@ namespace Seltano.Tools.ElricInterop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool bDisposing)
         {
             // The finalizer calls this with false, and that path releases the native logger.
-            if (!A_0)
+            if (!bDisposing)
             {
                 ReleaseNativeLogger();
             }
