@@ -54,7 +54,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
     	        {
     	            alt46 = 1;
     	        }
-    	        else if ( ((LA46_0 >= 6 && LA46_0 <= 9) || (LA46_0 >= ARRAYGETALLMATCHINGSTRUCTS && LA46_0 <= ARRAYRFINDSTRUCT) || (LA46_0 >= CALL && LA46_0 <= CALLGLOBAL) || LA46_0 == 29 || LA46_0 == ID || LA46_0 == LENGTH || (LA46_0 >= NEWARRAY && LA46_0 <= NEWSTRUCT) || LA46_0 == PAREXPR || LA46_0 == PROPGET || LA46_0 == STRUCTGET) )
+    	        else if ( ((LA46_0 >= ARRAYADD && LA46_0 <= ARRAYFINDSTRUCT) || (LA46_0 >= ARRAYGETALLMATCHINGSTRUCTS && LA46_0 <= ARRAYRFINDSTRUCT) || (LA46_0 >= CALL && LA46_0 <= CALLGLOBAL) || LA46_0 == CALLPARENT || LA46_0 == ID || LA46_0 == LENGTH || (LA46_0 >= NEWARRAY && LA46_0 <= NEWSTRUCT) || LA46_0 == PAREXPR || LA46_0 == PROPGET || LA46_0 == STRUCTGET) )
     	        {
     	            alt46 = 2;
     	        }
@@ -176,19 +176,19 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
     	            case NEWSTRUCT:
     	                alt47 = 3;
     	                break;
-    	            case 6:
-    	            case 7:
-    	            case 8:
-    	            case 9:
+    	            case ARRAYADD:
+    	            case ARRAYCLEAR:
+    	            case ARRAYFIND:
+    	            case ARRAYFINDSTRUCT:
     	            case ARRAYGETALLMATCHINGSTRUCTS:
-    	            case 12:
-    	            case 13:
-    	            case 14:
-    	            case 15:
+    	            case ARRAYINSERT:
+    	            case ARRAYREMOVE:
+    	            case ARRAYREMOVELAST:
+    	            case ARRAYRFIND:
     	            case ARRAYRFINDSTRUCT:
     	            case CALL:
     	            case CALLGLOBAL:
-    	            case 29:
+    	            case CALLPARENT:
     	            case ID:
     	            case LENGTH:
     	            case PROPGET:
@@ -319,7 +319,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
     	        {
     	            alt48 = 1;
     	        }
-    	        else if ( ((LA48_0 >= 6 && LA48_0 <= 9) || (LA48_0 >= ARRAYGETALLMATCHINGSTRUCTS && LA48_0 <= ARRAYRFINDSTRUCT) || (LA48_0 >= CALL && LA48_0 <= CALLGLOBAL) || LA48_0 == 29 || LA48_0 == ID || LA48_0 == LENGTH || LA48_0 == PROPGET || LA48_0 == STRUCTGET) )
+    	        else if ( ((LA48_0 >= ARRAYADD && LA48_0 <= ARRAYFINDSTRUCT) || (LA48_0 >= ARRAYGETALLMATCHINGSTRUCTS && LA48_0 <= ARRAYRFINDSTRUCT) || (LA48_0 >= CALL && LA48_0 <= CALLGLOBAL) || LA48_0 == CALLPARENT || LA48_0 == ID || LA48_0 == LENGTH || LA48_0 == PROPGET || LA48_0 == STRUCTGET) )
     	        {
     	            alt48 = 2;
     	        }
@@ -420,19 +420,19 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
     	        // LENGTH each have their own alternative.
     	        switch (input.LA(1))
     	        {
-    	            case 6:
-    	            case 7:
-    	            case 8:
-    	            case 9:
+    	            case ARRAYADD:
+    	            case ARRAYCLEAR:
+    	            case ARRAYFIND:
+    	            case ARRAYFINDSTRUCT:
     	            case ARRAYGETALLMATCHINGSTRUCTS:
-    	            case 12:
-    	            case 13:
-    	            case 14:
-    	            case 15:
+    	            case ARRAYINSERT:
+    	            case ARRAYREMOVE:
+    	            case ARRAYREMOVELAST:
+    	            case ARRAYRFIND:
     	            case ARRAYRFINDSTRUCT:
     	            case CALL:
     	            case CALLGLOBAL:
-    	            case 29:
+    	            case CALLPARENT:
     	                alt49 = 1;
     	                break;
     	            case PROPGET:

@@ -86,48 +86,48 @@ namespace  PCompiler
 				break;
 			// Every other token type allowed to start an expression, including ID and the
 			// arithmetic operator nodes, goes to add_expression, which dispatches them again.
-			case 6:
-			case 7:
-			case 8:
-			case 9:
-			case 10:
-			case 11:
-			case 12:
-			case 13:
-			case 14:
-			case 15:
-			case 16:
-			case 18:
-			case 25:
-			case 26:
-			case 27:
-			case 29:
-			case 42:
+			case ARRAYADD:
+			case ARRAYCLEAR:
+			case ARRAYFIND:
+			case ARRAYFINDSTRUCT:
+			case ARRAYGET:
+			case ARRAYGETALLMATCHINGSTRUCTS:
+			case ARRAYINSERT:
+			case ARRAYREMOVE:
+			case ARRAYREMOVELAST:
+			case ARRAYRFIND:
+			case ARRAYRFINDSTRUCT:
+			case AS:
+			case BOOL:
+			case CALL:
+			case CALLGLOBAL:
+			case CALLPARENT:
+			case DOT:
 			case FADD:
-			case 64:
-			case 65:
-			case 66:
-			case 67:
+			case FDIVIDE:
+			case FLOAT:
+			case FMULTIPLY:
+			case FNEGATE:
 			case FSUBTRACT:
 			case IADD:
 			case ID:
-			case 79:
-			case 82:
-			case 83:
-			case 84:
-			case 86:
+			case IDIVIDE:
+			case IMULTIPLY:
+			case INEGATE:
+			case INTEGER:
+			case IS:
 			case ISUBTRACT:
-			case 90:
-			case 97:
-			case 104:
-			case 105:
-			case 107:
-			case 108:
-			case 112:
-			case 118:
+			case LENGTH:
+			case MOD:
+			case NEWARRAY:
+			case NEWSTRUCT:
+			case NONE:
+			case NOT:
+			case PAREXPR:
+			case PROPGET:
 			case STRCAT:
-			case 133:
-			case 135:
+			case STRING:
+			case STRUCTGET:
 				{
 				alt43 = 7;
 				}
@@ -429,43 +429,43 @@ namespace  PCompiler
 				break;
 			// All other accepted start tokens, ID among them, fall through to mult_expression;
 			// comparison operators are not in this list, so they reach the default case.
-			case 6:
-			case 7:
-			case 8:
-			case 9:
-			case 10:
-			case 11:
-			case 12:
-			case 13:
-			case 14:
-			case 15:
-			case 16:
-			case 18:
-			case 25:
-			case 26:
-			case 27:
-			case 29:
-			case 42:
-			case 64:
-			case 65:
-			case 66:
-			case 67:
+			case ARRAYADD:
+			case ARRAYCLEAR:
+			case ARRAYFIND:
+			case ARRAYFINDSTRUCT:
+			case ARRAYGET:
+			case ARRAYGETALLMATCHINGSTRUCTS:
+			case ARRAYINSERT:
+			case ARRAYREMOVE:
+			case ARRAYREMOVELAST:
+			case ARRAYRFIND:
+			case ARRAYRFINDSTRUCT:
+			case AS:
+			case BOOL:
+			case CALL:
+			case CALLGLOBAL:
+			case CALLPARENT:
+			case DOT:
+			case FDIVIDE:
+			case FLOAT:
+			case FMULTIPLY:
+			case FNEGATE:
 			case ID:
-			case 79:
-			case 82:
-			case 83:
-			case 84:
-			case 86:
-			case 90:
-			case 97:
-			case 104:
-			case 105:
-			case 107:
-			case 108:
-			case 112:
-			case 118:
-			case 133:
-			case 135:
+			case IDIVIDE:
+			case IMULTIPLY:
+			case INEGATE:
+			case INTEGER:
+			case IS:
+			case LENGTH:
+			case MOD:
+			case NEWARRAY:
+			case NEWSTRUCT:
+			case NONE:
+			case NOT:
+			case PAREXPR:
+			case PROPGET:
+			case STRING:
+			case STRUCTGET:
 				{
 				alt44 = 6;
 				}

@@ -57,23 +57,23 @@ namespace PCompiler
     	        alt3 = 4;
     	        }
     	        break;
-    	    case 131:
+    	    case STATE:
     	    	{
     	        alt3 = 5;
     	        }
     	        break;
-    	    case 20:
-    	    case 116:
+    	    case AUTOPROP:
+    	    case PROPERTY:
     	    	{
     	        alt3 = 6;
     	        }
     	        break;
-    	    case 71:
+    	    case GROUP:
     	    	{
     	        alt3 = 7;
     	        }
     	        break;
-    	    case 134:
+    	    case STRUCT:
     	    	{
     	        alt3 = 8;
     	        }
@@ -253,7 +253,7 @@ namespace PCompiler
     	    	int alt5=2;
     	    	int LA5_0 = input.LA(1);
 
-    	    	if ( (LA5_0 == 25 || LA5_0 == 65 || LA5_0 == 84 || LA5_0 == NONE || LA5_0 == STRING) )
+    	    	if ( (LA5_0 == BOOL || LA5_0 == FLOAT || LA5_0 == INTEGER || LA5_0 == NONE || LA5_0 == STRING) )
     	    	{
     	    	    alt5 = 1;
     	    	}

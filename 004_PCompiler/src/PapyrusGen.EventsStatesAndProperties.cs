@@ -277,7 +277,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
 
     	    	// The token types tested here are those that can start a constant, so any other
     	    	// token (normally Up) means the parameter has no default value.
-    	    	if ( (LA29_0 == BOOL || LA29_0 == 65 || LA29_0 == 84 || LA29_0 == NONE || LA29_0 == STRING) )
+    	    	if ( (LA29_0 == BOOL || LA29_0 == FLOAT || LA29_0 == INTEGER || LA29_0 == NONE || LA29_0 == STRING) )
     	    	{
     	    	    alt29 = 1;
     	    	}

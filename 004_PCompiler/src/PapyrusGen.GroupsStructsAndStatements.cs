@@ -451,7 +451,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
             	        	    // This set test accepts every token type that can begin a
             	        	    // statement; any other token, normally the Up marker, ends the
             	        	    // loop.
-            	        	    if ( ((LA4_0 >= 5 && LA4_0 <= ARRAYRFINDSTRUCT) || LA4_0 == AS || (LA4_0 >= BOOL && LA4_0 <= CALLGLOBAL) || LA4_0 == 29 || LA4_0 == 42 || (LA4_0 >= EQ && LA4_0 <= EQUALS) || (LA4_0 >= FADD && LA4_0 <= FSUBTRACT) || (LA4_0 >= GT && LA4_0 <= GTE) || (LA4_0 >= IADD && LA4_0 <= IF) || (LA4_0 >= IMULTIPLY && LA4_0 <= INTEGER) || (LA4_0 >= IS && LA4_0 <= ISUBTRACT) || (LA4_0 >= LENGTH && LA4_0 <= LOCKGUARD) || (LA4_0 >= LT && LA4_0 <= LTE) || LA4_0 == 97 || LA4_0 == 102 || (LA4_0 >= NEWARRAY && LA4_0 <= NOT) || LA4_0 == 110 || LA4_0 == 112 || LA4_0 == 118 || LA4_0 == 126 || (LA4_0 >= STRCAT && LA4_0 <= STRING) || LA4_0 == 135 || LA4_0 == 138 || LA4_0 == VAR || LA4_0 == WHILE) )
+            	        	    if ( ((LA4_0 >= AND && LA4_0 <= ARRAYRFINDSTRUCT) || LA4_0 == AS || (LA4_0 >= BOOL && LA4_0 <= CALLGLOBAL) || LA4_0 == CALLPARENT || LA4_0 == DOT || (LA4_0 >= EQ && LA4_0 <= EQUALS) || (LA4_0 >= FADD && LA4_0 <= FSUBTRACT) || (LA4_0 >= GT && LA4_0 <= GTE) || (LA4_0 >= IADD && LA4_0 <= IF) || (LA4_0 >= IMULTIPLY && LA4_0 <= INTEGER) || (LA4_0 >= IS && LA4_0 <= ISUBTRACT) || (LA4_0 >= LENGTH && LA4_0 <= LOCKGUARD) || (LA4_0 >= LT && LA4_0 <= LTE) || LA4_0 == MOD || LA4_0 == NE || (LA4_0 >= NEWARRAY && LA4_0 <= NOT) || LA4_0 == OR || LA4_0 == PAREXPR || LA4_0 == PROPGET || LA4_0 == RETURN || (LA4_0 >= STRCAT && LA4_0 <= STRING) || LA4_0 == STRUCTGET || LA4_0 == TRYLOCKGUARD || LA4_0 == VAR || LA4_0 == WHILE) )
             	        	    {
             	        	        alt4 = 1;
             	        	    }
@@ -567,65 +567,65 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
             	    case NOCODEASSIGN:
             	        alt5 = 3;
             	        break;
-            	    case 5:
-            	    case 6:
-            	    case 7:
-            	    case 8:
-            	    case 9:
-            	    case 10:
-            	    case 11:
-            	    case 12:
-            	    case 13:
-            	    case 14:
-            	    case 15:
-            	    case 16:
-            	    case 18:
-            	    case 25:
-            	    case 26:
-            	    case 27:
-            	    case 29:
-            	    case 42:
-            	    case 59:
-            	    case 63:
-            	    case 64:
-            	    case 65:
-            	    case 66:
-            	    case 67:
-            	    case 68:
-            	    case 72:
-            	    case 73:
-            	    case 77:
-            	    case 78:
-            	    case 79:
-            	    case 82:
-            	    case 83:
-            	    case 84:
-            	    case 86:
-            	    case 87:
-            	    case 90:
-            	    case 93:
-            	    case 94:
-            	    case 97:
-            	    case 102:
-            	    case 104:
-            	    case 105:
-            	    case 107:
-            	    case 108:
-            	    case 110:
-            	    case 112:
-            	    case 118:
-            	    case 132:
-            	    case 133:
-            	    case 135:
+            	    case AND:
+            	    case ARRAYADD:
+            	    case ARRAYCLEAR:
+            	    case ARRAYFIND:
+            	    case ARRAYFINDSTRUCT:
+            	    case ARRAYGET:
+            	    case ARRAYGETALLMATCHINGSTRUCTS:
+            	    case ARRAYINSERT:
+            	    case ARRAYREMOVE:
+            	    case ARRAYREMOVELAST:
+            	    case ARRAYRFIND:
+            	    case ARRAYRFINDSTRUCT:
+            	    case AS:
+            	    case BOOL:
+            	    case CALL:
+            	    case CALLGLOBAL:
+            	    case CALLPARENT:
+            	    case DOT:
+            	    case EQ:
+            	    case FADD:
+            	    case FDIVIDE:
+            	    case FLOAT:
+            	    case FMULTIPLY:
+            	    case FNEGATE:
+            	    case FSUBTRACT:
+            	    case GT:
+            	    case GTE:
+            	    case IADD:
+            	    case ID:
+            	    case IDIVIDE:
+            	    case IMULTIPLY:
+            	    case INEGATE:
+            	    case INTEGER:
+            	    case IS:
+            	    case ISUBTRACT:
+            	    case LENGTH:
+            	    case LT:
+            	    case LTE:
+            	    case MOD:
+            	    case NE:
+            	    case NEWARRAY:
+            	    case NEWSTRUCT:
+            	    case NONE:
+            	    case NOT:
+            	    case OR:
+            	    case PAREXPR:
+            	    case PROPGET:
+            	    case STRCAT:
+            	    case STRING:
+            	    case STRUCTGET:
             	        alt5 = 4;
             	        break;
-            	    case 126:
+            	    case RETURN:
             	        alt5 = 5;
             	        break;
             	    case LOCKGUARD:
             	        alt5 = 6;
             	        break;
-            	    case 138:
+            	    case TRYLOCKGUARD:
             	        alt5 = 7;
             	        break;
             	    case IF:

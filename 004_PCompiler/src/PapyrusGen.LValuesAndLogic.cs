@@ -92,7 +92,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	            {
     	                alt78 = 1;
     	            }
-    	            else if ( ((LA78_4 >= 6 && LA78_4 <= ARRAYRFINDSTRUCT) || (LA78_4 >= CALL && LA78_4 <= CALLGLOBAL) || LA78_4 == 29 || LA78_4 == ID || LA78_4 == 90 || LA78_4 == 118 || LA78_4 == STRUCTGET) )
+    	            else if ( ((LA78_4 >= ARRAYADD && LA78_4 <= ARRAYRFINDSTRUCT) || (LA78_4 >= CALL && LA78_4 <= CALLGLOBAL) || LA78_4 == CALLPARENT || LA78_4 == ID || LA78_4 == LENGTH || LA78_4 == PROPGET || LA78_4 == STRUCTGET) )
     	            {
     	                alt78 = 3;
     	            }
@@ -144,7 +144,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                    {
     	                        alt78 = 2;
     	                    }
-    	                    else if ( ((LA78_12 >= 6 && LA78_12 <= 9) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == 29 || LA78_12 == ID || LA78_12 == 90 || LA78_12 == 118 || LA78_12 == STRUCTGET) )
+    	                    else if ( ((LA78_12 >= ARRAYADD && LA78_12 <= ARRAYFINDSTRUCT) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == CALLPARENT || LA78_12 == ID || LA78_12 == LENGTH || LA78_12 == PROPGET || LA78_12 == STRUCTGET) )
     	                    {
     	                        alt78 = 3;
     	                    }
@@ -165,8 +165,8 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                break;
     	            // These further node types are accepted as the first child of ARRAYSET; the
     	            // check that follows repeats the ID case exactly.
-    	            case 65:
-    	            case 84:
+    	            case FLOAT:
+    	            case INTEGER:
     	                {
     	                int LA78_8 = input.LA(4);
 
@@ -178,7 +178,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                    {
     	                        alt78 = 2;
     	                    }
-    	                    else if ( ((LA78_12 >= 6 && LA78_12 <= 9) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == 29 || LA78_12 == ID || LA78_12 == 90 || LA78_12 == 118 || LA78_12 == STRUCTGET) )
+    	                    else if ( ((LA78_12 >= ARRAYADD && LA78_12 <= ARRAYFINDSTRUCT) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == CALLPARENT || LA78_12 == ID || LA78_12 == LENGTH || LA78_12 == PROPGET || LA78_12 == STRUCTGET) )
     	                    {
     	                        alt78 = 3;
     	                    }
@@ -199,7 +199,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                break;
     	            // Same fourth and fifth node check as for the other accepted first-child
     	            // types.
-    	            case 133:
+    	            case STRING:
     	                {
     	                int LA78_9 = input.LA(4);
 
@@ -211,7 +211,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                    {
     	                        alt78 = 2;
     	                    }
-    	                    else if ( ((LA78_12 >= 6 && LA78_12 <= 9) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == 29 || LA78_12 == ID || LA78_12 == 90 || LA78_12 == 118 || LA78_12 == STRUCTGET) )
+    	                    else if ( ((LA78_12 >= ARRAYADD && LA78_12 <= ARRAYFINDSTRUCT) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == CALLPARENT || LA78_12 == ID || LA78_12 == LENGTH || LA78_12 == PROPGET || LA78_12 == STRUCTGET) )
     	                    {
     	                        alt78 = 3;
     	                    }
@@ -232,7 +232,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                break;
     	            // Same fourth and fifth node check as for the other accepted first-child
     	            // types.
-    	            case 25:
+    	            case BOOL:
     	                {
     	                int LA78_10 = input.LA(4);
 
@@ -244,7 +244,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                    {
     	                        alt78 = 2;
     	                    }
-    	                    else if ( ((LA78_12 >= 6 && LA78_12 <= 9) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == 29 || LA78_12 == ID || LA78_12 == 90 || LA78_12 == 118 || LA78_12 == STRUCTGET) )
+    	                    else if ( ((LA78_12 >= ARRAYADD && LA78_12 <= ARRAYFINDSTRUCT) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == CALLPARENT || LA78_12 == ID || LA78_12 == LENGTH || LA78_12 == PROPGET || LA78_12 == STRUCTGET) )
     	                    {
     	                        alt78 = 3;
     	                    }
@@ -265,7 +265,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                break;
     	            // Same fourth and fifth node check as for the other accepted first-child
     	            // types.
-    	            case 107:
+    	            case NONE:
     	                {
     	                int LA78_11 = input.LA(4);
 
@@ -277,7 +277,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	                    {
     	                        alt78 = 2;
     	                    }
-    	                    else if ( ((LA78_12 >= 6 && LA78_12 <= 9) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == 29 || LA78_12 == ID || LA78_12 == 90 || LA78_12 == 118 || LA78_12 == STRUCTGET) )
+    	                    else if ( ((LA78_12 >= ARRAYADD && LA78_12 <= ARRAYFINDSTRUCT) || (LA78_12 >= ARRAYGETALLMATCHINGSTRUCTS && LA78_12 <= ARRAYRFINDSTRUCT) || (LA78_12 >= CALL && LA78_12 <= CALLGLOBAL) || LA78_12 == CALLPARENT || LA78_12 == ID || LA78_12 == LENGTH || LA78_12 == PROPGET || LA78_12 == STRUCTGET) )
     	                    {
     	                        alt78 = 3;
     	                    }
@@ -317,19 +317,19 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	    // These node types are the ones basic_l_value sends to function_call; together with
     	    // ID, PROPSET and STRUCTSET they can only start basic_l_value, so one node of
     	    // lookahead is enough.
-    	    case 6:
-    	    case 7:
-    	    case 8:
-    	    case 9:
-    	    case 11:
-    	    case 12:
-    	    case 13:
-    	    case 14:
-    	    case 15:
-    	    case 16:
-    	    case 26:
-    	    case 27:
-    	    case 29:
+    	    case ARRAYADD:
+    	    case ARRAYCLEAR:
+    	    case ARRAYFIND:
+    	    case ARRAYFINDSTRUCT:
+    	    case ARRAYGETALLMATCHINGSTRUCTS:
+    	    case ARRAYINSERT:
+    	    case ARRAYREMOVE:
+    	    case ARRAYREMOVELAST:
+    	    case ARRAYRFIND:
+    	    case ARRAYRFINDSTRUCT:
+    	    case CALL:
+    	    case CALLGLOBAL:
+    	    case CALLPARENT:
     	    case ID:
     	    case PROPSET:
     	    case STRUCTSET:
@@ -568,19 +568,19 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	        alt79 = 1;
     	        }
     	        break;
-    	    case 6:
-    	    case 7:
-    	    case 8:
-    	    case 9:
-    	    case 11:
-    	    case 12:
-    	    case 13:
-    	    case 14:
-    	    case 15:
-    	    case 16:
-    	    case 26:
-    	    case 27:
-    	    case 29:
+    	    case ARRAYADD:
+    	    case ARRAYCLEAR:
+    	    case ARRAYFIND:
+    	    case ARRAYFINDSTRUCT:
+    	    case ARRAYGETALLMATCHINGSTRUCTS:
+    	    case ARRAYINSERT:
+    	    case ARRAYREMOVE:
+    	    case ARRAYREMOVELAST:
+    	    case ARRAYRFIND:
+    	    case ARRAYRFINDSTRUCT:
+    	    case CALL:
+    	    case CALLGLOBAL:
+    	    case CALLPARENT:
     	        {
     	        // Each of these node types starts a function call used as the target.
     	        alt79 = 2;
@@ -807,7 +807,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	    {
     	        alt80 = 1;
     	    }
-    	    else if ( ((LA80_0 >= AND && LA80_0 <= ARRAYRFINDSTRUCT) || LA80_0 == AS || (LA80_0 >= BOOL && LA80_0 <= CALLGLOBAL) || LA80_0 == 29 || LA80_0 == DOT || LA80_0 == 59 || (LA80_0 >= FADD && LA80_0 <= FSUBTRACT) || (LA80_0 >= GT && LA80_0 <= GTE) || (LA80_0 >= IADD && LA80_0 <= IDIVIDE) || (LA80_0 >= IMULTIPLY && LA80_0 <= INTEGER) || (LA80_0 >= IS && LA80_0 <= ISUBTRACT) || LA80_0 == LENGTH || (LA80_0 >= LT && LA80_0 <= LTE) || LA80_0 == 97 || LA80_0 == 102 || (LA80_0 >= NEWARRAY && LA80_0 <= NEWSTRUCT) || (LA80_0 >= NONE && LA80_0 <= NOT) || LA80_0 == 112 || LA80_0 == 118 || (LA80_0 >= STRCAT && LA80_0 <= STRING) || LA80_0 == STRUCTGET) )
+    	    else if ( ((LA80_0 >= AND && LA80_0 <= ARRAYRFINDSTRUCT) || LA80_0 == AS || (LA80_0 >= BOOL && LA80_0 <= CALLGLOBAL) || LA80_0 == CALLPARENT || LA80_0 == DOT || LA80_0 == EQ || (LA80_0 >= FADD && LA80_0 <= FSUBTRACT) || (LA80_0 >= GT && LA80_0 <= GTE) || (LA80_0 >= IADD && LA80_0 <= IDIVIDE) || (LA80_0 >= IMULTIPLY && LA80_0 <= INTEGER) || (LA80_0 >= IS && LA80_0 <= ISUBTRACT) || LA80_0 == LENGTH || (LA80_0 >= LT && LA80_0 <= LTE) || LA80_0 == MOD || LA80_0 == NE || (LA80_0 >= NEWARRAY && LA80_0 <= NEWSTRUCT) || (LA80_0 >= NONE && LA80_0 <= NOT) || LA80_0 == PAREXPR || LA80_0 == PROPGET || (LA80_0 >= STRCAT && LA80_0 <= STRING) || LA80_0 == STRUCTGET) )
     	    {
     	        alt80 = 2;
     	    }
@@ -941,7 +941,7 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser {
     	    {
     	        alt81 = 1;
     	    }
-    	    else if ( ((LA81_0 >= 6 && LA81_0 <= ARRAYRFINDSTRUCT) || LA81_0 == AS || (LA81_0 >= BOOL && LA81_0 <= CALLGLOBAL) || LA81_0 == 29 || LA81_0 == DOT || LA81_0 == 59 || (LA81_0 >= FADD && LA81_0 <= FSUBTRACT) || (LA81_0 >= GT && LA81_0 <= GTE) || (LA81_0 >= IADD && LA81_0 <= IDIVIDE) || (LA81_0 >= IMULTIPLY && LA81_0 <= INTEGER) || (LA81_0 >= IS && LA81_0 <= ISUBTRACT) || LA81_0 == LENGTH || (LA81_0 >= LT && LA81_0 <= LTE) || LA81_0 == 97 || LA81_0 == 102 || (LA81_0 >= NEWARRAY && LA81_0 <= NEWSTRUCT) || (LA81_0 >= NONE && LA81_0 <= NOT) || LA81_0 == 112 || LA81_0 == 118 || (LA81_0 >= STRCAT && LA81_0 <= STRING) || LA81_0 == STRUCTGET) )
+    	    else if ( ((LA81_0 >= ARRAYADD && LA81_0 <= ARRAYRFINDSTRUCT) || LA81_0 == AS || (LA81_0 >= BOOL && LA81_0 <= CALLGLOBAL) || LA81_0 == CALLPARENT || LA81_0 == DOT || LA81_0 == EQ || (LA81_0 >= FADD && LA81_0 <= FSUBTRACT) || (LA81_0 >= GT && LA81_0 <= GTE) || (LA81_0 >= IADD && LA81_0 <= IDIVIDE) || (LA81_0 >= IMULTIPLY && LA81_0 <= INTEGER) || (LA81_0 >= IS && LA81_0 <= ISUBTRACT) || LA81_0 == LENGTH || (LA81_0 >= LT && LA81_0 <= LTE) || LA81_0 == MOD || LA81_0 == NE || (LA81_0 >= NEWARRAY && LA81_0 <= NEWSTRUCT) || (LA81_0 >= NONE && LA81_0 <= NOT) || LA81_0 == PAREXPR || LA81_0 == PROPGET || (LA81_0 >= STRCAT && LA81_0 <= STRING) || LA81_0 == STRUCTGET) )
     	    {
     	        alt81 = 2;
     	    }

@@ -33,12 +33,12 @@ public partial class PapyrusGen : global::Antlr.Runtime.Tree.TreeParser
 	{
 		// Each range test relies on the token constants keeping their numeric order, so
 		// renumbering tokens changes which types pass.
-		return (tokenType >= 5 && tokenType <= ARRAYRFINDSTRUCT)
+		return (tokenType >= AND && tokenType <= ARRAYRFINDSTRUCT)
 			|| tokenType == AS
 			|| (tokenType >= BOOL && tokenType <= CALLGLOBAL)
-			|| tokenType == 29
-			|| tokenType == 42
-			|| tokenType == 59
+			|| tokenType == CALLPARENT
+			|| tokenType == DOT
+			|| tokenType == EQ
 			|| (tokenType >= FADD && tokenType <= FSUBTRACT)
 			|| (tokenType >= GT && tokenType <= GTE)
 			|| (tokenType >= IADD && tokenType <= IDIVIDE)
@@ -46,13 +46,13 @@ public partial class PapyrusGen : global::Antlr.Runtime.Tree.TreeParser
 			|| (tokenType >= IS && tokenType <= ISUBTRACT)
 			|| tokenType == LENGTH
 			|| (tokenType >= LT && tokenType <= LTE)
-			|| tokenType == 97
-			|| tokenType == 102
+			|| tokenType == MOD
+			|| tokenType == NE
 			|| (tokenType >= NEWARRAY && tokenType <= NEWSTRUCT)
 			|| (tokenType >= NONE && tokenType <= NOT)
-			|| tokenType == 110
-			|| tokenType == 112
-			|| tokenType == 118
+			|| tokenType == OR
+			|| tokenType == PAREXPR
+			|| tokenType == PROPGET
 			|| (tokenType >= STRCAT && tokenType <= STRING)
 			|| tokenType == STRUCTGET;
 	}

@@ -82,38 +82,38 @@ namespace PCompiler
                         // Every token type that can start a unary_expression; it must match the
                         // set unary_expression accepts, and any change there must be made here as
                         // well.
-                        case 6:
-                        case 7:
-                        case 8:
-                        case 9:
-                        case 10:
-                        case 11:
-                        case 12:
-                        case 13:
-                        case 14:
-                        case 15:
-                        case 16:
+                        case ARRAYADD:
+                        case ARRAYCLEAR:
+                        case ARRAYFIND:
+                        case ARRAYFINDSTRUCT:
+                        case ARRAYGET:
+                        case ARRAYGETALLMATCHINGSTRUCTS:
+                        case ARRAYINSERT:
+                        case ARRAYREMOVE:
+                        case ARRAYREMOVELAST:
+                        case ARRAYRFIND:
+                        case ARRAYRFINDSTRUCT:
                         case AS:
-                        case 25:
-                        case 26:
-                        case 27:
-                        case 29:
+                        case BOOL:
+                        case CALL:
+                        case CALLGLOBAL:
+                        case CALLPARENT:
                         case DOT:
-                        case 65:
+                        case FLOAT:
                         case FNEGATE:
                         case ID:
                         case INEGATE:
-                        case 84:
+                        case INTEGER:
                         case IS:
-                        case 90:
-                        case 104:
-                        case 105:
-                        case 107:
+                        case LENGTH:
+                        case NEWARRAY:
+                        case NEWSTRUCT:
+                        case NONE:
                         case NOT:
-                        case 112:
-                        case 118:
-                        case 133:
-                        case 135:
+                        case PAREXPR:
+                        case PROPGET:
+                        case STRING:
+                        case STRUCTGET:
                         {
                             alt2 = 6;
                         }
@@ -377,35 +377,35 @@ namespace PCompiler
                         break;
                         // The token types that can start a cast_atom; this set must match what
                         // cast_atom accepts and the pass-through set in mult_expression.
-                        case 6:
-                        case 7:
-                        case 8:
-                        case 9:
-                        case 10:
-                        case 11:
-                        case 12:
-                        case 13:
-                        case 14:
-                        case 15:
-                        case 16:
+                        case ARRAYADD:
+                        case ARRAYCLEAR:
+                        case ARRAYFIND:
+                        case ARRAYFINDSTRUCT:
+                        case ARRAYGET:
+                        case ARRAYGETALLMATCHINGSTRUCTS:
+                        case ARRAYINSERT:
+                        case ARRAYREMOVE:
+                        case ARRAYREMOVELAST:
+                        case ARRAYRFIND:
+                        case ARRAYRFINDSTRUCT:
                         case AS:
-                        case 25:
-                        case 26:
-                        case 27:
-                        case 29:
+                        case BOOL:
+                        case CALL:
+                        case CALLGLOBAL:
+                        case CALLPARENT:
                         case DOT:
-                        case 65:
+                        case FLOAT:
                         case ID:
-                        case 84:
+                        case INTEGER:
                         case IS:
-                        case 90:
-                        case 104:
-                        case 105:
-                        case 107:
-                        case 112:
-                        case 118:
-                        case 133:
-                        case 135:
+                        case LENGTH:
+                        case NEWARRAY:
+                        case NEWSTRUCT:
+                        case NONE:
+                        case PAREXPR:
+                        case PROPGET:
+                        case STRING:
+                        case STRUCTGET:
                         {
                             alt3 = 4;
                         }
@@ -571,33 +571,33 @@ namespace PCompiler
                         break;
                         // This set is the union of the three dot_atom lookahead sets; if it
                         // diverges from them, the error is reported here rather than in dot_atom.
-                        case 6:
-                        case 7:
-                        case 8:
-                        case 9:
-                        case 10:
-                        case 11:
-                        case 12:
-                        case 13:
-                        case 14:
-                        case 15:
-                        case 16:
-                        case 25:
-                        case 26:
-                        case 27:
-                        case 29:
+                        case ARRAYADD:
+                        case ARRAYCLEAR:
+                        case ARRAYFIND:
+                        case ARRAYFINDSTRUCT:
+                        case ARRAYGET:
+                        case ARRAYGETALLMATCHINGSTRUCTS:
+                        case ARRAYINSERT:
+                        case ARRAYREMOVE:
+                        case ARRAYREMOVELAST:
+                        case ARRAYRFIND:
+                        case ARRAYRFINDSTRUCT:
+                        case BOOL:
+                        case CALL:
+                        case CALLGLOBAL:
+                        case CALLPARENT:
                         case DOT:
-                        case 65:
+                        case FLOAT:
                         case ID:
-                        case 84:
-                        case 90:
-                        case 104:
-                        case 105:
-                        case 107:
-                        case 112:
-                        case 118:
-                        case 133:
-                        case 135:
+                        case INTEGER:
+                        case LENGTH:
+                        case NEWARRAY:
+                        case NEWSTRUCT:
+                        case NONE:
+                        case PAREXPR:
+                        case PROPGET:
+                        case STRING:
+                        case STRUCTGET:
                         {
                             alt3 = 3;
                         }
@@ -732,38 +732,38 @@ namespace PCompiler
                         break;
                         // These node types go to array_atom; adding a type here also means adding
                         // it to the lookahead sets of every enclosing rule.
-                        case 6:
-                        case 7:
-                        case 8:
-                        case 9:
-                        case 10:
-                        case 11:
-                        case 12:
-                        case 13:
-                        case 14:
-                        case 15:
-                        case 16:
-                        case 26:
-                        case 27:
-                        case 29:
+                        case ARRAYADD:
+                        case ARRAYCLEAR:
+                        case ARRAYFIND:
+                        case ARRAYFINDSTRUCT:
+                        case ARRAYGET:
+                        case ARRAYGETALLMATCHINGSTRUCTS:
+                        case ARRAYINSERT:
+                        case ARRAYREMOVE:
+                        case ARRAYREMOVELAST:
+                        case ARRAYRFIND:
+                        case ARRAYRFINDSTRUCT:
+                        case CALL:
+                        case CALLGLOBAL:
+                        case CALLPARENT:
                         case ID:
-                        case 90:
-                        case 104:
-                        case 105:
-                        case 112:
-                        case 118:
-                        case 135:
+                        case LENGTH:
+                        case NEWARRAY:
+                        case NEWSTRUCT:
+                        case PAREXPR:
+                        case PROPGET:
+                        case STRUCTGET:
                         {
                             alt4 = 2;
                         }
                         break;
                         // These node types start a constant; a constant's value is used as its
                         // literal text, not as a variable.
-                        case 25:
-                        case 65:
-                        case 84:
-                        case 107:
-                        case 133:
+                        case BOOL:
+                        case FLOAT:
+                        case INTEGER:
+                        case NONE:
+                        case STRING:
                         {
                             alt4 = 3;
                         }

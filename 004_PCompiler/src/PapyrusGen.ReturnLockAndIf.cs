@@ -60,16 +60,16 @@ public partial class PapyrusGen : Antlr.Runtime.Tree.TreeParser
     	            alt6 = 1;
     	        }
     	        else if ( LA6_1 == TokenTypes.Up
-    	            || (LA6_1 >= 5 && LA6_1 <= ARRAYRFINDSTRUCT) || LA6_1 == AS
-    	            || (LA6_1 >= BOOL && LA6_1 <= CALLGLOBAL) || LA6_1 == 29 || LA6_1 == 42
+    	            || (LA6_1 >= AND && LA6_1 <= ARRAYRFINDSTRUCT) || LA6_1 == AS
+    	            || (LA6_1 >= BOOL && LA6_1 <= CALLGLOBAL) || LA6_1 == CALLPARENT || LA6_1 == DOT
     	            || (LA6_1 >= EQ && LA6_1 <= EQUALS) || (LA6_1 >= FADD && LA6_1 <= FSUBTRACT)
     	            || (LA6_1 >= GT && LA6_1 <= GTE) || (LA6_1 >= IADD && LA6_1 <= IF)
     	            || (LA6_1 >= IMULTIPLY && LA6_1 <= INTEGER) || (LA6_1 >= IS && LA6_1 <= ISUBTRACT)
     	            || (LA6_1 >= LENGTH && LA6_1 <= LOCKGUARD) || (LA6_1 >= LT && LA6_1 <= LTE)
-    	            || LA6_1 == 97 || LA6_1 == 102 || (LA6_1 >= NEWARRAY && LA6_1 <= NOT)
-    	            || LA6_1 == 110 || LA6_1 == 112 || LA6_1 == 118 || LA6_1 == RETURN
-    	            || (LA6_1 >= STRCAT && LA6_1 <= STRING) || LA6_1 == 135 || LA6_1 == TRYLOCKGUARD
-    	            || LA6_1 == 141 || LA6_1 == WHILE )
+    	            || LA6_1 == MOD || LA6_1 == NE || (LA6_1 >= NEWARRAY && LA6_1 <= NOT)
+    	            || LA6_1 == OR || LA6_1 == PAREXPR || LA6_1 == PROPGET || LA6_1 == RETURN
+    	            || (LA6_1 >= STRCAT && LA6_1 <= STRING) || LA6_1 == STRUCTGET || LA6_1 == TRYLOCKGUARD
+    	            || LA6_1 == VAR || LA6_1 == WHILE )
     	        {
     	            alt6 = 2;
     	        }

@@ -469,10 +469,10 @@ namespace PCompiler
 							int LA94_0 = input.LA ( 1 );
 
 							// The loop continues while the next token can start a member:
-							// BASETYPE, ID, EVENT or token type 69, which together are the cases
+							// BASETYPE, ID, EVENT or FUNCTION, which together are the cases
 							// stateFuncOrEvent accepts. Any other token ends the loop, and that
 							// token must then be ENDSTATE.
-							if ( ( LA94_0 == BASETYPE || LA94_0 == ID || LA94_0 == EVENT || LA94_0 == 69 ) ) {
+							if ( ( LA94_0 == BASETYPE || LA94_0 == ID || LA94_0 == EVENT || LA94_0 == FUNCTION ) ) {
 								alt94 = 1;
 							}
 
@@ -617,10 +617,10 @@ namespace PCompiler
 				try {
 					int LA96_0 = input.LA ( 1 );
 
-					// BASETYPE, ID or token type 69 selects a function and EVENT selects an event.
+					// BASETYPE, ID or FUNCTION selects a function and EVENT selects an event.
 					// This set must match the loop condition in stateBlock, or a member that the
 					// loop accepts would fail here with no viable alternative.
-					if ( ( LA96_0 == BASETYPE || LA96_0 == ID || LA96_0 == 69 ) ) {
+					if ( ( LA96_0 == BASETYPE || LA96_0 == ID || LA96_0 == FUNCTION ) ) {
 						alt96 = 1;
 					} else if ( ( LA96_0 == EVENT ) ) {
 						alt96 = 2;

@@ -80,7 +80,7 @@ public partial class PapyrusParser : Parser
             	    	// One token of lookahead drives the loop: the next token type is tested
             	    	// against the fixed set of types that can start a statement, and any other
             	    	// token ends the body, leaving it for whatever rule follows.
-            	    	if ( (LA1_0 == 22 || LA1_0 == 25 || LA1_0 == 65 || LA1_0 == ID || LA1_0 == 80 || LA1_0 == 84 || (LA1_0 >= LENGTH && LA1_0 <= LPAREN) || LA1_0 == 95 || LA1_0 == 103 || (LA1_0 >= NONE && LA1_0 <= NOT) || LA1_0 == 126 || LA1_0 == STRING || LA1_0 == 138 || LA1_0 == WHILE) )
+            	    	if ( (LA1_0 == BASETYPE || LA1_0 == BOOL || LA1_0 == FLOAT || LA1_0 == ID || LA1_0 == IF || LA1_0 == INTEGER || (LA1_0 >= LENGTH && LA1_0 <= LPAREN) || LA1_0 == MINUS || LA1_0 == NEW || (LA1_0 >= NONE && LA1_0 <= NOT) || LA1_0 == RETURN || LA1_0 == STRING || LA1_0 == TRYLOCKGUARD || LA1_0 == WHILE) )
             	    	{
             	    	    alt1 = 1;
             	    	}
@@ -233,7 +233,7 @@ public partial class PapyrusParser : Parser
             	    	// The same statement-start set as in elseIfBlock; a token type missing
             	    	// from this set would end an else body early instead of being parsed as a
             	    	// statement.
-            	    	if ( (LA2_0 == 22 || LA2_0 == 25 || LA2_0 == 65 || LA2_0 == ID || LA2_0 == 80 || LA2_0 == 84 || (LA2_0 >= LENGTH && LA2_0 <= LPAREN) || LA2_0 == 95 || LA2_0 == 103 || (LA2_0 >= NONE && LA2_0 <= NOT) || LA2_0 == 126 || LA2_0 == STRING || LA2_0 == 138 || LA2_0 == WHILE) )
+            	    	if ( (LA2_0 == BASETYPE || LA2_0 == BOOL || LA2_0 == FLOAT || LA2_0 == ID || LA2_0 == IF || LA2_0 == INTEGER || (LA2_0 >= LENGTH && LA2_0 <= LPAREN) || LA2_0 == MINUS || LA2_0 == NEW || (LA2_0 >= NONE && LA2_0 <= NOT) || LA2_0 == RETURN || LA2_0 == STRING || LA2_0 == TRYLOCKGUARD || LA2_0 == WHILE) )
             	    	{
             	    	    alt2 = 1;
             	    	}
@@ -382,7 +382,7 @@ public partial class PapyrusParser : Parser
             	    	int LA3_0 = input.LA(1);
             	    	// The body loop stops on the first token that cannot start a statement;
             	    	// that token must then be ENDWHILE.
-            	    	if ( (LA3_0 == 22 || LA3_0 == 25 || LA3_0 == 65 || LA3_0 == ID || LA3_0 == 80 || LA3_0 == 84 || (LA3_0 >= LENGTH && LA3_0 <= LPAREN) || LA3_0 == 95 || LA3_0 == 103 || (LA3_0 >= NONE && LA3_0 <= NOT) || LA3_0 == 126 || LA3_0 == STRING || LA3_0 == 138 || LA3_0 == WHILE) )
+            	    	if ( (LA3_0 == BASETYPE || LA3_0 == BOOL || LA3_0 == FLOAT || LA3_0 == ID || LA3_0 == IF || LA3_0 == INTEGER || (LA3_0 >= LENGTH && LA3_0 <= LPAREN) || LA3_0 == MINUS || LA3_0 == NEW || (LA3_0 >= NONE && LA3_0 <= NOT) || LA3_0 == RETURN || LA3_0 == STRING || LA3_0 == TRYLOCKGUARD || LA3_0 == WHILE) )
             	    	{
             	    	    alt3 = 1;
             	    	}
@@ -528,7 +528,7 @@ public partial class PapyrusParser : Parser
             	    // One lookahead token decides whether an argument list is present: it is
             	    // tested against the set of types that can begin a parameter, and if it is not
             	    // in the set, parameters is skipped and RPAREN must match next.
-            	    if ( (LA4_0 == 25 || LA4_0 == 65 || LA4_0 == ID || LA4_0 == 84 || LA4_0 == LENGTH || LA4_0 == LPAREN || LA4_0 == 95 || LA4_0 == 103 || (LA4_0 >= NONE && LA4_0 <= NOT) || LA4_0 == STRING) )
+            	    if ( (LA4_0 == BOOL || LA4_0 == FLOAT || LA4_0 == ID || LA4_0 == INTEGER || LA4_0 == LENGTH || LA4_0 == LPAREN || LA4_0 == MINUS || LA4_0 == NEW || (LA4_0 >= NONE && LA4_0 <= NOT) || LA4_0 == STRING) )
             	    {
             	        alt4 = 1;
             	    }

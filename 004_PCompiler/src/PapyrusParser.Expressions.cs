@@ -16,7 +16,7 @@ namespace PCompiler
   public partial class PapyrusParser : Antlr.Runtime.Parser
   {
     /// <summary>
-    /// Parses one or more bool_expression operands separated by the AND token (type 5). With no AND
+    /// Parses one or more bool_expression operands separated by the AND token. With no AND
     /// it returns just the first operand's tree. With several it nests them to the left, so "a AND
     /// b AND c" becomes AND(AND(a, b), c). Because comparisons are parsed one level down, "x LT y
     /// AND z" groups as AND(LT(x, y), z).
@@ -74,7 +74,7 @@ namespace PCompiler
       				{
       					int LA40_0 = input.LA(1);
 
-      					if ( (LA40_0 == 5) )
+      					if ( (LA40_0 == AND) )
       					{
       						alt40 = 1;
       					}
@@ -96,7 +96,7 @@ namespace PCompiler
       							// state.failed while backtracking or throws a
       							// RecognitionException, which the catch at the end of the method
       							// handles.
-      							_AND2737 = (Antlr.Runtime.IToken)Match(input,5,Follow._AND_in_and_expression2732); if (state.failed) return retval;
+      							_AND2737 = (Antlr.Runtime.IToken)Match(input,AND,Follow._AND_in_and_expression2732); if (state.failed) return retval;
       							if (state.backtracking == 0)
       							{_AND2737_tree = (object)adaptor.Create(_AND2737);
       								// BecomeRoot places the AND node above everything built so
@@ -603,14 +603,14 @@ namespace PCompiler
       		// dot_atom switches on. A start token added to either branch of dot_atom must also be
       		// listed here, or expressions beginning with it are rejected with a
       		// NoViableAltException.
-      		case 25:
-      		case 65:
-      		case 78:
-      		case 84:
-      		case 90:
-      		case 92:
+      		case BOOL:
+      		case FLOAT:
+      		case ID:
+      		case INTEGER:
+      		case LENGTH:
+      		case LPAREN:
       		case NEW:
-      		case 107:
+      		case NONE:
       		case STRING:
       			{
       				alt44 = 3;
@@ -893,23 +893,23 @@ namespace PCompiler
       		int alt47 = 2;
       	try 
       	{
-      		// Types 78, 90, 92 and NEW start a chain, while 25, 65, 84, 107 and STRING start a
-      		// constant. The two sets do not overlap, so one token decides the branch, and
-      		// unary_expression relies on their union.
+      		// ID, LENGTH, LPAREN and NEW start a chain, while BOOL, FLOAT, INTEGER, NONE and
+      		// STRING start a constant. The two sets do not overlap, so one token decides the
+      		// branch, and unary_expression relies on their union.
       		switch ( input.LA(1) ) 
       		{
-      		case 78:
-      		case 90:
-      		case 92:
+      		case ID:
+      		case LENGTH:
+      		case LPAREN:
       		case NEW:
       			{
       				alt47 = 1;
       			}
       			break;
-      		case 25:
-      		case 65:
-      		case 84:
-      		case 107:
+      		case BOOL:
+      		case FLOAT:
+      		case INTEGER:
+      		case NONE:
       		case STRING:
       			{
       				alt47 = 2;

@@ -59,7 +59,7 @@ public partial class PapyrusParser : Parser
     		    {
     		        alt3 = 1;
     		    }
-    		    else if ( ((LA3_1 >= COLON && LA3_1 <= COMMA) || (LA3_1 >= EOL && LA3_1 <= EQ) || (LA3_1 >= GT && LA3_1 <= GTE) || (LA3_1 >= LT && LA3_1 <= MINUS) || LA3_1 == RPAREN || LA3_1 == 5 || LA3_1 == 18 || LA3_1 == 33 || LA3_1 == 40 || LA3_1 == 42 || LA3_1 == 86 || LA3_1 == 89 || LA3_1 == 97 || LA3_1 == 99 || LA3_1 == 102 || LA3_1 == 110 || LA3_1 == 113 || LA3_1 == 123) )
+    		    else if ( ((LA3_1 >= COLON && LA3_1 <= COMMA) || (LA3_1 >= EOL && LA3_1 <= EQ) || (LA3_1 >= GT && LA3_1 <= GTE) || (LA3_1 >= LT && LA3_1 <= MINUS) || LA3_1 == RPAREN || LA3_1 == AND || LA3_1 == AS || LA3_1 == CONST || LA3_1 == DIVIDE || LA3_1 == DOT || LA3_1 == IS || LA3_1 == LBRACKET || LA3_1 == MOD || LA3_1 == MULT || LA3_1 == NE || LA3_1 == OR || LA3_1 == PLUS || LA3_1 == RBRACKET) )
     		    {
     		        alt3 = 2;
     		    }
@@ -210,14 +210,14 @@ public partial class PapyrusParser : Parser
     	    	    switch ( input.LA(1) ) 
     	    	    {
     	    	        case LPAREN:
-    	    	        case 25:
-    	    	        case 65:
+    	    	        case BOOL:
+    	    	        case FLOAT:
     	    	        case ID:
     	    	        case STRING:
     	    	        case LENGTH:
-    	    	        case 84:
+    	    	        case INTEGER:
     	    	        case MINUS:
-    	    	        case 103:
+    	    	        case NEW:
     	    	        case NONE:
     	    	        case NOT:
     	    	        	{
@@ -368,12 +368,12 @@ public partial class PapyrusParser : Parser
     	    	            alt5 = 1;
     	    	            }
     	    	            break;
-    	    	        case 25:
+    	    	        case BOOL:
     	    	        	{
     	    	            alt5 = 1;
     	    	            }
     	    	            break;
-    	    	        case 65:
+    	    	        case FLOAT:
     	    	        	{
     	    	            alt5 = 1;
     	    	            }
@@ -388,7 +388,7 @@ public partial class PapyrusParser : Parser
     	    	            alt5 = 1;
     	    	            }
     	    	            break;
-    	    	        case 84:
+    	    	        case INTEGER:
     	    	        	{
     	    	            alt5 = 1;
     	    	            }
@@ -409,10 +409,10 @@ public partial class PapyrusParser : Parser
     	    	            alt5 = 1;
     	    	            }
     	    	            break;
-    	    	        case 22:
-    	    	        case 80:
-    	    	        case 103:
-    	    	        case 138:
+    	    	        case BASETYPE:
+    	    	        case IF:
+    	    	        case NEW:
+    	    	        case TRYLOCKGUARD:
     	    	        	{
     	    	            alt5 = 1;
     	    	            }

@@ -140,7 +140,7 @@ namespace PCompiler
     				// callParameters is skipped and both lists stay empty.
     				int LA20_0 = input.LA(1);
 
-    				if ( (LA20_0 == BASETYPE || LA20_0 == 35 || LA20_0 == ID || LA20_0 == 128 || LA20_0 == STRUCTVARNAME) )
+    				if ( (LA20_0 == BASETYPE || LA20_0 == CUSTOMEVENTNAME || LA20_0 == ID || LA20_0 == SCRIPTEVENTNAME || LA20_0 == STRUCTVARNAME) )
     				{
     					alt20 = 1;
     				}
@@ -520,7 +520,7 @@ namespace PCompiler
     			        	    	// mismatch.
     			        	    	int LA22_0 = input.LA(1);
 
-    			        	    	if ( (LA22_0 == BASETYPE || LA22_0 == 25 || LA22_0 == 65 || LA22_0 == ID || LA22_0 == 80 || LA22_0 == 84 || (LA22_0 >= LENGTH && LA22_0 <= LPAREN) || LA22_0 == 95 || LA22_0 == 103 || (LA22_0 >= NONE && LA22_0 <= NOT) || LA22_0 == 126 || LA22_0 == 133 || LA22_0 == 138 || LA22_0 == WHILE) )
+    			        	    	if ( (LA22_0 == BASETYPE || LA22_0 == BOOL || LA22_0 == FLOAT || LA22_0 == ID || LA22_0 == IF || LA22_0 == INTEGER || (LA22_0 >= LENGTH && LA22_0 <= LPAREN) || LA22_0 == MINUS || LA22_0 == NEW || (LA22_0 >= NONE && LA22_0 <= NOT) || LA22_0 == RETURN || LA22_0 == STRING || LA22_0 == TRYLOCKGUARD || LA22_0 == WHILE) )
     			        	    	{
     			        	    	    alt22 = 1;
     			        	    	}

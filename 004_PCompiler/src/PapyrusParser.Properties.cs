@@ -61,12 +61,12 @@ public partial class PapyrusParser : Parser {
     	    	int alt5 = 2;
     	    	try 
     		    {
-    		    	// The body is chosen only when the next token is type 22, 69 or ID and hasBody
+    		    	// The body is chosen only when the next token is BASETYPE, FUNCTION or ID and hasBody
     		    	// is still true. Any other token leaves the property without accessors.
     		    	switch ( input.LA(1) ) 
     		    	{
-    		    	    case 22:
-    		    	    case 69:
+    		    	    case BASETYPE:
+    		    	    case FUNCTION:
     		    	    case ID:
     		    	        {
     		    	        int LA5_3 = input.LA(2);
@@ -118,8 +118,8 @@ public partial class PapyrusParser : Parser {
     		    	        	    {
     		    	        	    	switch ( input.LA(1) ) 
     		    	        	    	{
-    		    	        	    	    case 22:
-    		    	        	    	    case 69:
+    		    	        	    	    case BASETYPE:
+    		    	        	    	    case FUNCTION:
     		    	        	    	    case ID:
     		    	        	    	        {
     		    	        	    	        alt4 = 1;

@@ -407,10 +407,10 @@ public partial class PapyrusParser : Parser
                 // numbers and partly as ID and STRUCT. Any other token ends the loop. Zero
                 // definitions are allowed, so a script made only of a header is valid.
                 Boolean bStartsDefinition =
-                    iNextToken == 19 || iNextToken == 22 || iNextToken == 34 ||
-                    iNextToken == 61 || iNextToken == 69 || iNextToken == 71 ||
-                    iNextToken == 74 || iNextToken == ID || iNextToken == 81 ||
-                    iNextToken == 131 || iNextToken == STRUCT;
+                    iNextToken == AUTO || iNextToken == BASETYPE || iNextToken == CUSTOMEVENT ||
+                    iNextToken == EVENT || iNextToken == FUNCTION || iNextToken == GROUP ||
+                    iNextToken == GUARD || iNextToken == ID || iNextToken == IMPORT ||
+                    iNextToken == STATE || iNextToken == STRUCT;
 
                 if (!bStartsDefinition)
                 {

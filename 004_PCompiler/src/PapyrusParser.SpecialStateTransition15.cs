@@ -81,11 +81,11 @@ public partial class PapyrusParser : Parser {
                    	// and the result is 2; with bNative false and EOF, no condition in this case
                    	// matches and prediction fails, while WHILE with bNative false gives 5 and
                    	// WHILE with bNative true fails.
-                   	if ( (LA15_40 == EOF || LA15_40 == AUTO || LA15_40 == CUSTOMEVENT || (LA15_40 >= ENDPROPERTY && LA15_40 <= ENDSTATE) || LA15_40 == 61 || LA15_40 == 69 || LA15_40 == 71 || LA15_40 == 74 || LA15_40 == 81 || LA15_40 == 131 || LA15_40 == STRUCT) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_40 == EOF || LA15_40 == AUTO || LA15_40 == CUSTOMEVENT || (LA15_40 >= ENDPROPERTY && LA15_40 <= ENDSTATE) || LA15_40 == EVENT || LA15_40 == FUNCTION || LA15_40 == GROUP || LA15_40 == GUARD || LA15_40 == IMPORT || LA15_40 == STATE || LA15_40 == STRUCT) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_40 == ID) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 3; }
                    	else if ( (LA15_40 == BASETYPE) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 4; }
                    	else if ( (LA15_40 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 1; }
-                   	else if ( (LA15_40 == BOOL || LA15_40 == 49 || LA15_40 == 65 || LA15_40 == 80 || LA15_40 == 84 || (LA15_40 >= LENGTH && LA15_40 <= LPAREN) || LA15_40 == 95 || LA15_40 == 103 || (LA15_40 >= NONE && LA15_40 <= NOT) || LA15_40 == 126 || LA15_40 == 133 || LA15_40 == 138 || LA15_40 == WHILE) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_40 == BOOL || LA15_40 == ENDFUNCTION || LA15_40 == FLOAT || LA15_40 == IF || LA15_40 == INTEGER || (LA15_40 >= LENGTH && LA15_40 <= LPAREN) || LA15_40 == MINUS || LA15_40 == NEW || (LA15_40 >= NONE && LA15_40 <= NOT) || LA15_40 == RETURN || LA15_40 == STRING || LA15_40 == TRYLOCKGUARD || LA15_40 == WHILE) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_40);
@@ -104,7 +104,7 @@ public partial class PapyrusParser : Parser {
                    	// The range tests rely on the numeric order of the token-type constants; for
                    	// example EOL through EQUALS accepts every type whose value lies between those
                    	// two, so EOL is covered here and goes to 5 when the function is not native.
-                   	if ( (LA15_41 == 5 || LA15_41 == AS || (LA15_41 >= DIVEQUALS && LA15_41 <= DIVIDE) || LA15_41 == DOT || (LA15_41 >= EOL && LA15_41 <= EQUALS) || (LA15_41 >= GT && LA15_41 <= GTE) || LA15_41 == IS || (LA15_41 >= LPAREN && LA15_41 <= MULTEQUALS) || LA15_41 == 102 || LA15_41 == 110 || (LA15_41 >= PLUS && LA15_41 <= PLUSEQUALS)) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	if ( (LA15_41 == AND || LA15_41 == AS || (LA15_41 >= DIVEQUALS && LA15_41 <= DIVIDE) || LA15_41 == DOT || (LA15_41 >= EOL && LA15_41 <= EQUALS) || (LA15_41 >= GT && LA15_41 <= GTE) || LA15_41 == IS || (LA15_41 >= LPAREN && LA15_41 <= MULTEQUALS) || LA15_41 == NE || LA15_41 == OR || (LA15_41 >= PLUS && LA15_41 <= PLUSEQUALS)) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
                    	else if ( (LA15_41 == LBRACKET) && ((!function_stack.Peek().pfunction.bNative || function_stack.Peek().pfunction.bNative)) ) { s = 6; }
                    	else if ( (LA15_41 == COLON) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 7; }
                    	else if ( (LA15_41 == ID) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 8; }
@@ -146,7 +146,7 @@ public partial class PapyrusParser : Parser {
                    	// state number; RBRACKET reaches it for either value of bNative, while the
                    	// tokens on the next condition reach 5 only for non-native functions.
                    	if ( (LA15_44 == RBRACKET) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYGET; }
-                   	else if ( (LA15_44 == BOOL || LA15_44 == 65 || LA15_44 == 78 || LA15_44 == 84 || LA15_44 == 90 || LA15_44 == 92 || LA15_44 == 95 || LA15_44 == 103 || (LA15_44 >= NONE && LA15_44 <= NOT) || LA15_44 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_44 == BOOL || LA15_44 == FLOAT || LA15_44 == ID || LA15_44 == INTEGER || LA15_44 == LENGTH || LA15_44 == LPAREN || LA15_44 == MINUS || LA15_44 == NEW || (LA15_44 >= NONE && LA15_44 <= NOT) || LA15_44 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_44);
@@ -183,7 +183,7 @@ public partial class PapyrusParser : Parser {
                    	// on the next condition and EOL share no member among the names shown; a
                    	// non-native function seeing one of the listed tokens falls through and fails.
                    	if ( (LA15_48 == EQUALS) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYINSERT; }
-                   	else if ( (LA15_48 == AUTO || LA15_48 == AUTOREADONLY || LA15_48 == BETAONLY || LA15_48 == CONST || LA15_48 == 36 || LA15_48 == 70 || LA15_48 == 78 || LA15_48 == 85 || LA15_48 == 101 || LA15_48 == 115 || (LA15_48 >= PROTECTED && LA15_48 <= PROTECTSFUNCTIONLOGIC) || LA15_48 == REQUIRESGUARD || LA15_48 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	else if ( (LA15_48 == AUTO || LA15_48 == AUTOREADONLY || LA15_48 == BETAONLY || LA15_48 == CONST || LA15_48 == DEBUGONLY || LA15_48 == GLOBAL || LA15_48 == ID || LA15_48 == INTERNAL || LA15_48 == NATIVE || LA15_48 == PRIVATE || (LA15_48 >= PROTECTED && LA15_48 <= PROTECTSFUNCTIONLOGIC) || LA15_48 == REQUIRESGUARD || LA15_48 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_48 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
 
                    	 
@@ -240,7 +240,7 @@ public partial class PapyrusParser : Parser {
                    	else if ( (LA15_52 == COLON) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 7; }
                    	else if ( (LA15_52 == LBRACKET) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYRFIND; }
                    	else if ( (LA15_52 == FUNCTION || LA15_52 == PROPERTY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
-                   	else if ( (LA15_52 == 5 || LA15_52 == AS || LA15_52 == 40 || LA15_52 == 42 || (LA15_52 >= EOL && LA15_52 <= EQ) || (LA15_52 >= GT && LA15_52 <= GTE) || LA15_52 == IS || (LA15_52 >= LT && LA15_52 <= MINUS) || LA15_52 == 97 || LA15_52 == 99 || LA15_52 == 102 || LA15_52 == 110 || LA15_52 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_52 == AND || LA15_52 == AS || LA15_52 == DIVIDE || LA15_52 == DOT || (LA15_52 >= EOL && LA15_52 <= EQ) || (LA15_52 >= GT && LA15_52 <= GTE) || LA15_52 == IS || (LA15_52 >= LT && LA15_52 <= MINUS) || LA15_52 == MOD || LA15_52 == MULT || LA15_52 == NE || LA15_52 == OR || LA15_52 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_52);
@@ -264,7 +264,7 @@ public partial class PapyrusParser : Parser {
                    	else if ( (LA15_55 == STRING) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = AUTO; }
                    	else if ( (LA15_55 == BOOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = AUTOPROP; }
                    	else if ( (LA15_55 == NONE) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = AUTOREADONLY; }
-                   	else if ( (LA15_55 == 78 || LA15_55 == 90 || LA15_55 == 92 || LA15_55 == 103 || LA15_55 == NOT) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_55 == ID || LA15_55 == LENGTH || LA15_55 == LPAREN || LA15_55 == NEW || LA15_55 == NOT) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_55);
@@ -287,7 +287,7 @@ public partial class PapyrusParser : Parser {
                    	else if ( (LA15_57 == ID) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = BASETYPE; }
                    	else if ( (LA15_57 == BASETYPE) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = BETAONLY; }
                    	else if ( (LA15_57 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_57 == BOOL || LA15_57 == 49 || LA15_57 == 65 || LA15_57 == 80 || LA15_57 == 84 || (LA15_57 >= LENGTH && LA15_57 <= LPAREN) || LA15_57 == 95 || LA15_57 == 103 || (LA15_57 >= NONE && LA15_57 <= NOT) || LA15_57 == 126 || LA15_57 == 133 || LA15_57 == 138 || LA15_57 == WHILE) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_57 == BOOL || LA15_57 == ENDFUNCTION || LA15_57 == FLOAT || LA15_57 == IF || LA15_57 == INTEGER || (LA15_57 >= LENGTH && LA15_57 <= LPAREN) || LA15_57 == MINUS || LA15_57 == NEW || (LA15_57 >= NONE && LA15_57 <= NOT) || LA15_57 == RETURN || LA15_57 == STRING || LA15_57 == TRYLOCKGUARD || LA15_57 == WHILE) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_57);
@@ -323,7 +323,7 @@ public partial class PapyrusParser : Parser {
                    	// The tokens on the following condition are accepted only when the current
                    	// function is not native; for a native one they fail.
                    	if ( (LA15_59 == RBRACKET) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYGET; }
-                   	else if ( (LA15_59 == BOOL || LA15_59 == 65 || LA15_59 == 78 || LA15_59 == 84 || LA15_59 == 90 || LA15_59 == 92 || LA15_59 == 95 || LA15_59 == 103 || (LA15_59 >= NONE && LA15_59 <= NOT) || LA15_59 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_59 == BOOL || LA15_59 == FLOAT || LA15_59 == ID || LA15_59 == INTEGER || LA15_59 == LENGTH || LA15_59 == LPAREN || LA15_59 == MINUS || LA15_59 == NEW || (LA15_59 >= NONE && LA15_59 <= NOT) || LA15_59 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_59);
@@ -343,7 +343,7 @@ public partial class PapyrusParser : Parser {
                    	// when it is true.
                    	if ( (LA15_61 == INTEGER) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = BLOCK; }
                    	else if ( (LA15_61 == FLOAT) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = BOOL; }
-                   	else if ( (LA15_61 == BOOL || LA15_61 == 78 || LA15_61 == 90 || LA15_61 == 92 || LA15_61 == 103 || LA15_61 == 107 || LA15_61 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_61 == BOOL || LA15_61 == ID || LA15_61 == LENGTH || LA15_61 == LPAREN || LA15_61 == NEW || LA15_61 == NONE || LA15_61 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_61);
@@ -362,10 +362,10 @@ public partial class PapyrusParser : Parser {
                    	// CONST is left out of the native-only list here and tested on its own next
                    	// line, so it reaches the state numbered by CALL's value even for native
                    	// functions.
-                   	if ( (LA15_66 == AUTO || LA15_66 == AUTOREADONLY || LA15_66 == BETAONLY || LA15_66 == 36 || LA15_66 == 70 || LA15_66 == 78 || LA15_66 == 85 || LA15_66 == 101 || LA15_66 == 115 || (LA15_66 >= PROTECTED && LA15_66 <= PROTECTSFUNCTIONLOGIC) || LA15_66 == REQUIRESGUARD || LA15_66 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_66 == AUTO || LA15_66 == AUTOREADONLY || LA15_66 == BETAONLY || LA15_66 == DEBUGONLY || LA15_66 == GLOBAL || LA15_66 == ID || LA15_66 == INTERNAL || LA15_66 == NATIVE || LA15_66 == PRIVATE || (LA15_66 >= PROTECTED && LA15_66 <= PROTECTSFUNCTIONLOGIC) || LA15_66 == REQUIRESGUARD || LA15_66 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_66 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_66 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_66 == 5 || LA15_66 == AS || LA15_66 == 40 || LA15_66 == 59 || (LA15_66 >= GT && LA15_66 <= GTE) || LA15_66 == IS || (LA15_66 >= LT && LA15_66 <= MINUS) || LA15_66 == 97 || LA15_66 == 99 || LA15_66 == 102 || LA15_66 == 110 || LA15_66 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_66 == AND || LA15_66 == AS || LA15_66 == DIVIDE || LA15_66 == EQ || (LA15_66 >= GT && LA15_66 <= GTE) || LA15_66 == IS || (LA15_66 >= LT && LA15_66 <= MINUS) || LA15_66 == MOD || LA15_66 == MULT || LA15_66 == NE || LA15_66 == OR || LA15_66 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_66);
@@ -379,10 +379,10 @@ public partial class PapyrusParser : Parser {
                    	int index15_67 = input.Index;
                    	input.Rewind();
                    	s = -1;
-                   	if ( (LA15_67 == AUTO || LA15_67 == AUTOREADONLY || LA15_67 == BETAONLY || LA15_67 == 36 || LA15_67 == 70 || LA15_67 == 78 || LA15_67 == 85 || LA15_67 == 101 || LA15_67 == 115 || (LA15_67 >= PROTECTED && LA15_67 <= PROTECTSFUNCTIONLOGIC) || LA15_67 == REQUIRESGUARD || LA15_67 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_67 == AUTO || LA15_67 == AUTOREADONLY || LA15_67 == BETAONLY || LA15_67 == DEBUGONLY || LA15_67 == GLOBAL || LA15_67 == ID || LA15_67 == INTERNAL || LA15_67 == NATIVE || LA15_67 == PRIVATE || (LA15_67 >= PROTECTED && LA15_67 <= PROTECTSFUNCTIONLOGIC) || LA15_67 == REQUIRESGUARD || LA15_67 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_67 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_67 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_67 == 5 || LA15_67 == AS || LA15_67 == 40 || LA15_67 == 59 || (LA15_67 >= GT && LA15_67 <= GTE) || LA15_67 == IS || (LA15_67 >= LT && LA15_67 <= MINUS) || LA15_67 == 97 || LA15_67 == 99 || LA15_67 == 102 || LA15_67 == 110 || LA15_67 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_67 == AND || LA15_67 == AS || LA15_67 == DIVIDE || LA15_67 == EQ || (LA15_67 >= GT && LA15_67 <= GTE) || LA15_67 == IS || (LA15_67 >= LT && LA15_67 <= MINUS) || LA15_67 == MOD || LA15_67 == MULT || LA15_67 == NE || LA15_67 == OR || LA15_67 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_67);
@@ -396,10 +396,10 @@ public partial class PapyrusParser : Parser {
                    	int index15_68 = input.Index;
                    	input.Rewind();
                    	s = -1;
-                   	if ( (LA15_68 == AUTO || LA15_68 == AUTOREADONLY || LA15_68 == BETAONLY || LA15_68 == 36 || LA15_68 == 70 || LA15_68 == 78 || LA15_68 == 85 || LA15_68 == 101 || LA15_68 == 115 || (LA15_68 >= PROTECTED && LA15_68 <= PROTECTSFUNCTIONLOGIC) || LA15_68 == REQUIRESGUARD || LA15_68 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_68 == AUTO || LA15_68 == AUTOREADONLY || LA15_68 == BETAONLY || LA15_68 == DEBUGONLY || LA15_68 == GLOBAL || LA15_68 == ID || LA15_68 == INTERNAL || LA15_68 == NATIVE || LA15_68 == PRIVATE || (LA15_68 >= PROTECTED && LA15_68 <= PROTECTSFUNCTIONLOGIC) || LA15_68 == REQUIRESGUARD || LA15_68 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_68 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_68 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_68 == 5 || LA15_68 == AS || LA15_68 == 40 || LA15_68 == 59 || (LA15_68 >= GT && LA15_68 <= GTE) || LA15_68 == IS || (LA15_68 >= LT && LA15_68 <= MINUS) || LA15_68 == 97 || LA15_68 == 99 || LA15_68 == 102 || LA15_68 == 110 || LA15_68 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_68 == AND || LA15_68 == AS || LA15_68 == DIVIDE || LA15_68 == EQ || (LA15_68 >= GT && LA15_68 <= GTE) || LA15_68 == IS || (LA15_68 >= LT && LA15_68 <= MINUS) || LA15_68 == MOD || LA15_68 == MULT || LA15_68 == NE || LA15_68 == OR || LA15_68 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_68);
@@ -413,10 +413,10 @@ public partial class PapyrusParser : Parser {
                    	int index15_69 = input.Index;
                    	input.Rewind();
                    	s = -1;
-                   	if ( (LA15_69 == AUTO || LA15_69 == AUTOREADONLY || LA15_69 == BETAONLY || LA15_69 == 36 || LA15_69 == 70 || LA15_69 == 78 || LA15_69 == 85 || LA15_69 == 101 || LA15_69 == 115 || (LA15_69 >= PROTECTED && LA15_69 <= PROTECTSFUNCTIONLOGIC) || LA15_69 == REQUIRESGUARD || LA15_69 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_69 == AUTO || LA15_69 == AUTOREADONLY || LA15_69 == BETAONLY || LA15_69 == DEBUGONLY || LA15_69 == GLOBAL || LA15_69 == ID || LA15_69 == INTERNAL || LA15_69 == NATIVE || LA15_69 == PRIVATE || (LA15_69 >= PROTECTED && LA15_69 <= PROTECTSFUNCTIONLOGIC) || LA15_69 == REQUIRESGUARD || LA15_69 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_69 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_69 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_69 == 5 || LA15_69 == AS || LA15_69 == 40 || LA15_69 == 59 || (LA15_69 >= GT && LA15_69 <= GTE) || LA15_69 == IS || (LA15_69 >= LT && LA15_69 <= MINUS) || LA15_69 == 97 || LA15_69 == 99 || LA15_69 == 102 || LA15_69 == 110 || LA15_69 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_69 == AND || LA15_69 == AS || LA15_69 == DIVIDE || LA15_69 == EQ || (LA15_69 >= GT && LA15_69 <= GTE) || LA15_69 == IS || (LA15_69 >= LT && LA15_69 <= MINUS) || LA15_69 == MOD || LA15_69 == MULT || LA15_69 == NE || LA15_69 == OR || LA15_69 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_69);
@@ -430,10 +430,10 @@ public partial class PapyrusParser : Parser {
                    	int index15_70 = input.Index;
                    	input.Rewind();
                    	s = -1;
-                   	if ( (LA15_70 == AUTO || LA15_70 == AUTOREADONLY || LA15_70 == BETAONLY || LA15_70 == 36 || LA15_70 == 70 || LA15_70 == 78 || LA15_70 == 85 || LA15_70 == 101 || LA15_70 == 115 || (LA15_70 >= PROTECTED && LA15_70 <= PROTECTSFUNCTIONLOGIC) || LA15_70 == REQUIRESGUARD || LA15_70 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_70 == AUTO || LA15_70 == AUTOREADONLY || LA15_70 == BETAONLY || LA15_70 == DEBUGONLY || LA15_70 == GLOBAL || LA15_70 == ID || LA15_70 == INTERNAL || LA15_70 == NATIVE || LA15_70 == PRIVATE || (LA15_70 >= PROTECTED && LA15_70 <= PROTECTSFUNCTIONLOGIC) || LA15_70 == REQUIRESGUARD || LA15_70 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_70 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_70 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_70 == 5 || LA15_70 == AS || LA15_70 == 40 || LA15_70 == 59 || (LA15_70 >= GT && LA15_70 <= GTE) || LA15_70 == IS || (LA15_70 >= LT && LA15_70 <= MINUS) || LA15_70 == 97 || LA15_70 == 99 || LA15_70 == 102 || LA15_70 == 110 || LA15_70 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_70 == AND || LA15_70 == AS || LA15_70 == DIVIDE || LA15_70 == EQ || (LA15_70 >= GT && LA15_70 <= GTE) || LA15_70 == IS || (LA15_70 >= LT && LA15_70 <= MINUS) || LA15_70 == MOD || LA15_70 == MULT || LA15_70 == NE || LA15_70 == OR || LA15_70 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_70);
@@ -451,7 +451,7 @@ public partial class PapyrusParser : Parser {
                    	// Trace: with bNative false and the next token DOT, this first condition holds
                    	// and the result is 5; with bNative true the same token matches nothing here
                    	// and prediction fails.
-                   	if ( (LA15_72 == 5 || LA15_72 == AS || (LA15_72 >= DIVEQUALS && LA15_72 <= DIVIDE) || LA15_72 == DOT || (LA15_72 >= EOL && LA15_72 <= EQUALS) || (LA15_72 >= GT && LA15_72 <= GTE) || LA15_72 == IS || (LA15_72 >= LPAREN && LA15_72 <= MULTEQUALS) || LA15_72 == 102 || LA15_72 == 110 || (LA15_72 >= PLUS && LA15_72 <= PLUSEQUALS)) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	if ( (LA15_72 == AND || LA15_72 == AS || (LA15_72 >= DIVEQUALS && LA15_72 <= DIVIDE) || LA15_72 == DOT || (LA15_72 >= EOL && LA15_72 <= EQUALS) || (LA15_72 >= GT && LA15_72 <= GTE) || LA15_72 == IS || (LA15_72 >= LPAREN && LA15_72 <= MULTEQUALS) || LA15_72 == NE || LA15_72 == OR || (LA15_72 >= PLUS && LA15_72 <= PLUSEQUALS)) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
                    	else if ( (LA15_72 == LBRACKET) && ((!function_stack.Peek().pfunction.bNative || function_stack.Peek().pfunction.bNative)) ) { s = CALLGLOBAL; }
                    	else if ( (LA15_72 == COLON) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALLPARAMS; }
                    	else if ( (LA15_72 == ID) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = 8; }
@@ -488,10 +488,10 @@ public partial class PapyrusParser : Parser {
                    	int index15_76 = input.Index;
                    	input.Rewind();
                    	s = -1;
-                   	if ( (LA15_76 == AUTO || LA15_76 == AUTOREADONLY || LA15_76 == BETAONLY || LA15_76 == 36 || LA15_76 == 70 || LA15_76 == 78 || LA15_76 == 85 || LA15_76 == 101 || LA15_76 == 115 || (LA15_76 >= PROTECTED && LA15_76 <= PROTECTSFUNCTIONLOGIC) || LA15_76 == REQUIRESGUARD || LA15_76 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_76 == AUTO || LA15_76 == AUTOREADONLY || LA15_76 == BETAONLY || LA15_76 == DEBUGONLY || LA15_76 == GLOBAL || LA15_76 == ID || LA15_76 == INTERNAL || LA15_76 == NATIVE || LA15_76 == PRIVATE || (LA15_76 >= PROTECTED && LA15_76 <= PROTECTSFUNCTIONLOGIC) || LA15_76 == REQUIRESGUARD || LA15_76 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_76 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_76 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_76 == 5 || LA15_76 == AS || LA15_76 == 40 || LA15_76 == 59 || (LA15_76 >= GT && LA15_76 <= GTE) || LA15_76 == IS || (LA15_76 >= LT && LA15_76 <= MINUS) || LA15_76 == 97 || LA15_76 == 99 || LA15_76 == 102 || LA15_76 == 110 || LA15_76 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_76 == AND || LA15_76 == AS || LA15_76 == DIVIDE || LA15_76 == EQ || (LA15_76 >= GT && LA15_76 <= GTE) || LA15_76 == IS || (LA15_76 >= LT && LA15_76 <= MINUS) || LA15_76 == MOD || LA15_76 == MULT || LA15_76 == NE || LA15_76 == OR || LA15_76 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_76);
@@ -505,10 +505,10 @@ public partial class PapyrusParser : Parser {
                    	int index15_77 = input.Index;
                    	input.Rewind();
                    	s = -1;
-                   	if ( (LA15_77 == AUTO || LA15_77 == AUTOREADONLY || LA15_77 == BETAONLY || LA15_77 == 36 || LA15_77 == 70 || LA15_77 == 78 || LA15_77 == 85 || LA15_77 == 101 || LA15_77 == 115 || (LA15_77 >= PROTECTED && LA15_77 <= PROTECTSFUNCTIONLOGIC) || LA15_77 == REQUIRESGUARD || LA15_77 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	if ( (LA15_77 == AUTO || LA15_77 == AUTOREADONLY || LA15_77 == BETAONLY || LA15_77 == DEBUGONLY || LA15_77 == GLOBAL || LA15_77 == ID || LA15_77 == INTERNAL || LA15_77 == NATIVE || LA15_77 == PRIVATE || (LA15_77 >= PROTECTED && LA15_77 <= PROTECTSFUNCTIONLOGIC) || LA15_77 == REQUIRESGUARD || LA15_77 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
                    	else if ( (LA15_77 == CONST) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALL; }
                    	else if ( (LA15_77 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_77 == 5 || LA15_77 == AS || LA15_77 == 40 || LA15_77 == 59 || (LA15_77 >= GT && LA15_77 <= GTE) || LA15_77 == IS || (LA15_77 >= LT && LA15_77 <= MINUS) || LA15_77 == 97 || LA15_77 == 99 || LA15_77 == 102 || LA15_77 == 110 || LA15_77 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_77 == AND || LA15_77 == AS || LA15_77 == DIVIDE || LA15_77 == EQ || (LA15_77 >= GT && LA15_77 <= GTE) || LA15_77 == IS || (LA15_77 >= LT && LA15_77 <= MINUS) || LA15_77 == MOD || LA15_77 == MULT || LA15_77 == NE || LA15_77 == OR || LA15_77 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_77);
@@ -527,7 +527,7 @@ public partial class PapyrusParser : Parser {
                    	// Because EOL is tested first and the second set lacks it, the order of the
                    	// two conditions does not change the outcome.
                    	if ( (LA15_80 == EOL) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = ARRAYREMOVE; }
-                   	else if ( (LA15_80 == AUTO || LA15_80 == AUTOREADONLY || LA15_80 == BETAONLY || LA15_80 == CONST || LA15_80 == 36 || LA15_80 == 70 || LA15_80 == 78 || LA15_80 == 85 || LA15_80 == 101 || LA15_80 == 115 || (LA15_80 >= PROTECTED && LA15_80 <= PROTECTSFUNCTIONLOGIC) || LA15_80 == REQUIRESGUARD || LA15_80 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
+                   	else if ( (LA15_80 == AUTO || LA15_80 == AUTOREADONLY || LA15_80 == BETAONLY || LA15_80 == CONST || LA15_80 == DEBUGONLY || LA15_80 == GLOBAL || LA15_80 == ID || LA15_80 == INTERNAL || LA15_80 == NATIVE || LA15_80 == PRIVATE || (LA15_80 >= PROTECTED && LA15_80 <= PROTECTSFUNCTIONLOGIC) || LA15_80 == REQUIRESGUARD || LA15_80 == SELFONLY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
 
                    	 
                    	input.Seek(index15_80);
@@ -545,7 +545,7 @@ public partial class PapyrusParser : Parser {
                    	// Trace: RBRACKET with either flag value gives COLON's value, while NONE with
                    	// bNative true matches nothing and fails.
                    	if ( (LA15_84 == RBRACKET) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = COLON; }
-                   	else if ( (LA15_84 == BOOL || LA15_84 == 65 || LA15_84 == 78 || LA15_84 == 84 || LA15_84 == 90 || LA15_84 == 92 || LA15_84 == 95 || LA15_84 == 103 || (LA15_84 >= NONE && LA15_84 <= NOT) || LA15_84 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_84 == BOOL || LA15_84 == FLOAT || LA15_84 == ID || LA15_84 == INTEGER || LA15_84 == LENGTH || LA15_84 == LPAREN || LA15_84 == MINUS || LA15_84 == NEW || (LA15_84 >= NONE && LA15_84 <= NOT) || LA15_84 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_84);
@@ -611,7 +611,7 @@ public partial class PapyrusParser : Parser {
                    	else if ( (LA15_90 == COLON) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CALLPARAMS; }
                    	else if ( (LA15_90 == LBRACKET) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = CONST; }
                    	else if ( (LA15_90 == FUNCTION || LA15_90 == PROPERTY) && ((function_stack.Peek().pfunction.bNative)) ) { s = 2; }
-                   	else if ( (LA15_90 == 5 || LA15_90 == AS || LA15_90 == 40 || LA15_90 == 42 || (LA15_90 >= EOL && LA15_90 <= EQ) || (LA15_90 >= GT && LA15_90 <= GTE) || LA15_90 == IS || (LA15_90 >= LT && LA15_90 <= MINUS) || LA15_90 == 97 || LA15_90 == 99 || LA15_90 == 102 || LA15_90 == 110 || LA15_90 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_90 == AND || LA15_90 == AS || LA15_90 == DIVIDE || LA15_90 == DOT || (LA15_90 >= EOL && LA15_90 <= EQ) || (LA15_90 >= GT && LA15_90 <= GTE) || LA15_90 == IS || (LA15_90 >= LT && LA15_90 <= MINUS) || LA15_90 == MOD || LA15_90 == MULT || LA15_90 == NE || LA15_90 == OR || LA15_90 == PLUS) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_90);
@@ -641,7 +641,7 @@ public partial class PapyrusParser : Parser {
                    	input.Rewind();
                    	s = -1;
                    	if ( (LA15_95 == RBRACKET) && ((function_stack.Peek().pfunction.bNative || !function_stack.Peek().pfunction.bNative)) ) { s = COLON; }
-                   	else if ( (LA15_95 == BOOL || LA15_95 == 65 || LA15_95 == 78 || LA15_95 == 84 || LA15_95 == 90 || LA15_95 == 92 || LA15_95 == 95 || LA15_95 == 103 || (LA15_95 >= NONE && LA15_95 <= NOT) || LA15_95 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
+                   	else if ( (LA15_95 == BOOL || LA15_95 == FLOAT || LA15_95 == ID || LA15_95 == INTEGER || LA15_95 == LENGTH || LA15_95 == LPAREN || LA15_95 == MINUS || LA15_95 == NEW || (LA15_95 >= NONE && LA15_95 <= NOT) || LA15_95 == STRING) && ((!function_stack.Peek().pfunction.bNative)) ) { s = 5; }
 
                    	 
                    	input.Seek(index15_95);

@@ -87,7 +87,7 @@ namespace PCompiler
 
 				else if ((LA132_1 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = 1; }
 
-				else if ((LA132_1 == 25 || LA132_1 == 48 || LA132_1 == 65 || LA132_1 == 80 || LA132_1 == 84 || (LA132_1 >= LENGTH && LA132_1 <= LPAREN) || LA132_1 == 95 || LA132_1 == 103 || (LA132_1 >= NONE && LA132_1 <= NOT) || LA132_1 == 126 || LA132_1 == 133 || LA132_1 == 138 || LA132_1 == WHILE) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_1 == BOOL || LA132_1 == ENDEVENT || LA132_1 == FLOAT || LA132_1 == IF || LA132_1 == INTEGER || (LA132_1 >= LENGTH && LA132_1 <= LPAREN) || LA132_1 == MINUS || LA132_1 == NEW || (LA132_1 >= NONE && LA132_1 <= NOT) || LA132_1 == RETURN || LA132_1 == STRING || LA132_1 == TRYLOCKGUARD || LA132_1 == WHILE) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restored before the early return as well, because the return sits after this
 				// line.
@@ -106,7 +106,7 @@ namespace PCompiler
 				// Renumbering the token constants would change which types they admit. This
 				// operator set leads to 5 only when not native. LBRACKET, COLON and ID go on
 				// either way, and FUNCTION or PROPERTY returns 2 only when native.
-				if ((LA132_2 == 5 || LA132_2 == 18 || (LA132_2 >= DIVEQUALS && LA132_2 <= DIVIDE) || LA132_2 == DOT || (LA132_2 >= EOL && LA132_2 <= EQUALS) || (LA132_2 >= GT && LA132_2 <= GTE) || LA132_2 == IS || (LA132_2 >= LPAREN && LA132_2 <= MULTEQUALS) || LA132_2 == 102 || LA132_2 == 110 || (LA132_2 >= PLUS && LA132_2 <= PLUSEQUALS)) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				if ((LA132_2 == AND || LA132_2 == AS || (LA132_2 >= DIVEQUALS && LA132_2 <= DIVIDE) || LA132_2 == DOT || (LA132_2 >= EOL && LA132_2 <= EQUALS) || (LA132_2 >= GT && LA132_2 <= GTE) || LA132_2 == IS || (LA132_2 >= LPAREN && LA132_2 <= MULTEQUALS) || LA132_2 == NE || LA132_2 == OR || (LA132_2 >= PLUS && LA132_2 <= PLUSEQUALS)) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				else if ((LA132_2 == LBRACKET) && (((!(eventFunc_stack.Peek().peventFunction.bNative)) || (eventFunc_stack.Peek().peventFunction.bNative)))) { s = 6; }
 
@@ -152,7 +152,7 @@ namespace PCompiler
 				// not native.
 				if ((LA132_4 == RBRACKET) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYGET; }
 
-				else if ((LA132_4 == 25 || LA132_4 == 65 || LA132_4 == 78 || LA132_4 == 84 || LA132_4 == 90 || LA132_4 == 92 || LA132_4 == 95 || LA132_4 == 103 || (LA132_4 >= NONE && LA132_4 <= NOT) || LA132_4 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_4 == BOOL || LA132_4 == FLOAT || LA132_4 == ID || LA132_4 == INTEGER || LA132_4 == LENGTH || LA132_4 == LPAREN || LA132_4 == MINUS || LA132_4 == NEW || (LA132_4 >= NONE && LA132_4 <= NOT) || LA132_4 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_4);
@@ -184,7 +184,7 @@ namespace PCompiler
 				// REQUIRESGUARD and SELFONLY) returns 2 only when native.
 				if ((LA132_6 == EQUALS) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYINSERT; }
 
-				else if ((LA132_6 == 19 || LA132_6 == 21 || LA132_6 == 23 || LA132_6 == 33 || LA132_6 == 36 || LA132_6 == 70 || LA132_6 == 78 || LA132_6 == 85 || LA132_6 == 101 || LA132_6 == 115 || (LA132_6 >= PROTECTED && LA132_6 <= PROTECTSFUNCTIONLOGIC) || LA132_6 == REQUIRESGUARD || LA132_6 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				else if ((LA132_6 == AUTO || LA132_6 == AUTOREADONLY || LA132_6 == BETAONLY || LA132_6 == CONST || LA132_6 == DEBUGONLY || LA132_6 == GLOBAL || LA132_6 == ID || LA132_6 == INTERNAL || LA132_6 == NATIVE || LA132_6 == PRIVATE || (LA132_6 >= PROTECTED && LA132_6 <= PROTECTSFUNCTIONLOGIC) || LA132_6 == REQUIRESGUARD || LA132_6 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_6 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
@@ -241,7 +241,7 @@ namespace PCompiler
 
 				else if ((LA132_9 == FUNCTION || LA132_9 == PROPERTY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
-				else if ((LA132_9 == 5 || LA132_9 == 18 || LA132_9 == 40 || LA132_9 == 42 || (LA132_9 >= EOL && LA132_9 <= EQ) || (LA132_9 >= GT && LA132_9 <= GTE) || LA132_9 == IS || (LA132_9 >= LT && LA132_9 <= MINUS) || LA132_9 == 97 || LA132_9 == 99 || LA132_9 == 102 || LA132_9 == 110 || LA132_9 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_9 == AND || LA132_9 == AS || LA132_9 == DIVIDE || LA132_9 == DOT || (LA132_9 >= EOL && LA132_9 <= EQ) || (LA132_9 >= GT && LA132_9 <= GTE) || LA132_9 == IS || (LA132_9 >= LT && LA132_9 <= MINUS) || LA132_9 == MOD || LA132_9 == MULT || LA132_9 == NE || LA132_9 == OR || LA132_9 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_9);
@@ -256,7 +256,7 @@ namespace PCompiler
 				s = -1;
 				// Each literal-like token gets its own target: MINUS, INTEGER, FLOAT, STRING, BOOL
 				// and NONE return the values of ARRAYRFINDSTRUCT, ARRAYSET, AS, AUTO, AUTOPROP and
-				// AUTOREADONLY. The final branch sends NOT and the listed numeric types to 5 only
+				// AUTOREADONLY. The final branch sends NOT and the listed token types to 5 only
 				// when not native.
 				if ((LA132_10 == MINUS) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYRFINDSTRUCT; }
 
@@ -270,7 +270,7 @@ namespace PCompiler
 
 				else if ((LA132_10 == NONE) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = AUTOREADONLY; }
 
-				else if ((LA132_10 == 78 || LA132_10 == 90 || LA132_10 == 92 || LA132_10 == 103 || LA132_10 == NOT) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_10 == ID || LA132_10 == LENGTH || LA132_10 == LPAREN || LA132_10 == NEW || LA132_10 == NOT) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_10);
@@ -294,7 +294,7 @@ namespace PCompiler
 
 				else if ((LA132_11 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_11 == 25 || LA132_11 == 48 || LA132_11 == 65 || LA132_11 == 80 || LA132_11 == 84 || (LA132_11 >= LENGTH && LA132_11 <= LPAREN) || LA132_11 == 95 || LA132_11 == 103 || (LA132_11 >= NONE && LA132_11 <= NOT) || LA132_11 == 126 || LA132_11 == 133 || LA132_11 == 138 || LA132_11 == WHILE) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_11 == BOOL || LA132_11 == ENDEVENT || LA132_11 == FLOAT || LA132_11 == IF || LA132_11 == INTEGER || (LA132_11 >= LENGTH && LA132_11 <= LPAREN) || LA132_11 == MINUS || LA132_11 == NEW || (LA132_11 >= NONE && LA132_11 <= NOT) || LA132_11 == RETURN || LA132_11 == STRING || LA132_11 == TRYLOCKGUARD || LA132_11 == WHILE) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_11);
@@ -327,7 +327,7 @@ namespace PCompiler
 				// set returns 5 only when not native.
 				if ((LA132_13 == RBRACKET) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYGET; }
 
-				else if ((LA132_13 == 25 || LA132_13 == 65 || LA132_13 == 78 || LA132_13 == 84 || LA132_13 == 90 || LA132_13 == 92 || LA132_13 == 95 || LA132_13 == 103 || (LA132_13 >= NONE && LA132_13 <= NOT) || LA132_13 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_13 == BOOL || LA132_13 == FLOAT || LA132_13 == ID || LA132_13 == INTEGER || LA132_13 == LENGTH || LA132_13 == LPAREN || LA132_13 == MINUS || LA132_13 == NEW || (LA132_13 >= NONE && LA132_13 <= NOT) || LA132_13 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_13);
 				if (s >= 0) return s;
@@ -345,7 +345,7 @@ namespace PCompiler
 
 				else if ((LA132_14 == FLOAT) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = BOOL; }
 
-				else if ((LA132_14 == 25 || LA132_14 == 78 || LA132_14 == 90 || LA132_14 == 92 || LA132_14 == 103 || LA132_14 == 107 || LA132_14 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_14 == BOOL || LA132_14 == ID || LA132_14 == LENGTH || LA132_14 == LPAREN || LA132_14 == NEW || LA132_14 == NONE || LA132_14 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_14);
@@ -361,14 +361,14 @@ namespace PCompiler
 				// Cases 15 to 19, 22 and 23 use these same four branches. CONST returns the CALL
 				// value and EOL the ARRAYREMOVE value either way. The native-only group returns 2,
 				// and the operator group returns 5 only when not native. Unlike cases 6 and 24,
-				// the native-only group here leaves out token type 33.
-				if ((LA132_15 == 19 || LA132_15 == 21 || LA132_15 == 23 || LA132_15 == 36 || LA132_15 == 70 || LA132_15 == 78 || LA132_15 == 85 || LA132_15 == 101 || LA132_15 == 115 || (LA132_15 >= PROTECTED && LA132_15 <= PROTECTSFUNCTIONLOGIC) || LA132_15 == REQUIRESGUARD || LA132_15 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				// the native-only group here leaves out CONST.
+				if ((LA132_15 == AUTO || LA132_15 == AUTOREADONLY || LA132_15 == BETAONLY || LA132_15 == DEBUGONLY || LA132_15 == GLOBAL || LA132_15 == ID || LA132_15 == INTERNAL || LA132_15 == NATIVE || LA132_15 == PRIVATE || (LA132_15 >= PROTECTED && LA132_15 <= PROTECTSFUNCTIONLOGIC) || LA132_15 == REQUIRESGUARD || LA132_15 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_15 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_15 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_15 == 5 || LA132_15 == 18 || LA132_15 == 40 || LA132_15 == 59 || (LA132_15 >= GT && LA132_15 <= GTE) || LA132_15 == IS || (LA132_15 >= LT && LA132_15 <= MINUS) || LA132_15 == 97 || LA132_15 == 99 || LA132_15 == 102 || LA132_15 == 110 || LA132_15 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_15 == AND || LA132_15 == AS || LA132_15 == DIVIDE || LA132_15 == EQ || (LA132_15 >= GT && LA132_15 <= GTE) || LA132_15 == IS || (LA132_15 >= LT && LA132_15 <= MINUS) || LA132_15 == MOD || LA132_15 == MULT || LA132_15 == NE || LA132_15 == OR || LA132_15 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_15);
@@ -383,13 +383,13 @@ namespace PCompiler
 				s = -1;
 				// Identical branches to case 15, so any change to that token grouping has to be
 				// repeated in each of these cases.
-				if ((LA132_16 == 19 || LA132_16 == 21 || LA132_16 == 23 || LA132_16 == 36 || LA132_16 == 70 || LA132_16 == 78 || LA132_16 == 85 || LA132_16 == 101 || LA132_16 == 115 || (LA132_16 >= PROTECTED && LA132_16 <= PROTECTSFUNCTIONLOGIC) || LA132_16 == REQUIRESGUARD || LA132_16 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				if ((LA132_16 == AUTO || LA132_16 == AUTOREADONLY || LA132_16 == BETAONLY || LA132_16 == DEBUGONLY || LA132_16 == GLOBAL || LA132_16 == ID || LA132_16 == INTERNAL || LA132_16 == NATIVE || LA132_16 == PRIVATE || (LA132_16 >= PROTECTED && LA132_16 <= PROTECTSFUNCTIONLOGIC) || LA132_16 == REQUIRESGUARD || LA132_16 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_16 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_16 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_16 == 5 || LA132_16 == 18 || LA132_16 == 40 || LA132_16 == 59 || (LA132_16 >= GT && LA132_16 <= GTE) || LA132_16 == IS || (LA132_16 >= LT && LA132_16 <= MINUS) || LA132_16 == 97 || LA132_16 == 99 || LA132_16 == 102 || LA132_16 == 110 || LA132_16 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_16 == AND || LA132_16 == AS || LA132_16 == DIVIDE || LA132_16 == EQ || (LA132_16 >= GT && LA132_16 <= GTE) || LA132_16 == IS || (LA132_16 >= LT && LA132_16 <= MINUS) || LA132_16 == MOD || LA132_16 == MULT || LA132_16 == NE || LA132_16 == OR || LA132_16 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_16);
@@ -403,13 +403,13 @@ namespace PCompiler
 				input.Rewind();
 				s = -1;
 				// Identical branches to case 15.
-				if ((LA132_17 == 19 || LA132_17 == 21 || LA132_17 == 23 || LA132_17 == 36 || LA132_17 == 70 || LA132_17 == 78 || LA132_17 == 85 || LA132_17 == 101 || LA132_17 == 115 || (LA132_17 >= PROTECTED && LA132_17 <= PROTECTSFUNCTIONLOGIC) || LA132_17 == REQUIRESGUARD || LA132_17 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				if ((LA132_17 == AUTO || LA132_17 == AUTOREADONLY || LA132_17 == BETAONLY || LA132_17 == DEBUGONLY || LA132_17 == GLOBAL || LA132_17 == ID || LA132_17 == INTERNAL || LA132_17 == NATIVE || LA132_17 == PRIVATE || (LA132_17 >= PROTECTED && LA132_17 <= PROTECTSFUNCTIONLOGIC) || LA132_17 == REQUIRESGUARD || LA132_17 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_17 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_17 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_17 == 5 || LA132_17 == 18 || LA132_17 == 40 || LA132_17 == 59 || (LA132_17 >= GT && LA132_17 <= GTE) || LA132_17 == IS || (LA132_17 >= LT && LA132_17 <= MINUS) || LA132_17 == 97 || LA132_17 == 99 || LA132_17 == 102 || LA132_17 == 110 || LA132_17 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_17 == AND || LA132_17 == AS || LA132_17 == DIVIDE || LA132_17 == EQ || (LA132_17 >= GT && LA132_17 <= GTE) || LA132_17 == IS || (LA132_17 >= LT && LA132_17 <= MINUS) || LA132_17 == MOD || LA132_17 == MULT || LA132_17 == NE || LA132_17 == OR || LA132_17 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_17);
 				if (s >= 0) return s;
@@ -422,13 +422,13 @@ namespace PCompiler
 				input.Rewind();
 				s = -1;
 				// Identical branches to case 15.
-				if ((LA132_18 == 19 || LA132_18 == 21 || LA132_18 == 23 || LA132_18 == 36 || LA132_18 == 70 || LA132_18 == 78 || LA132_18 == 85 || LA132_18 == 101 || LA132_18 == 115 || (LA132_18 >= PROTECTED && LA132_18 <= PROTECTSFUNCTIONLOGIC) || LA132_18 == REQUIRESGUARD || LA132_18 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				if ((LA132_18 == AUTO || LA132_18 == AUTOREADONLY || LA132_18 == BETAONLY || LA132_18 == DEBUGONLY || LA132_18 == GLOBAL || LA132_18 == ID || LA132_18 == INTERNAL || LA132_18 == NATIVE || LA132_18 == PRIVATE || (LA132_18 >= PROTECTED && LA132_18 <= PROTECTSFUNCTIONLOGIC) || LA132_18 == REQUIRESGUARD || LA132_18 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_18 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_18 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_18 == 5 || LA132_18 == 18 || LA132_18 == 40 || LA132_18 == 59 || (LA132_18 >= GT && LA132_18 <= GTE) || LA132_18 == IS || (LA132_18 >= LT && LA132_18 <= MINUS) || LA132_18 == 97 || LA132_18 == 99 || LA132_18 == 102 || LA132_18 == 110 || LA132_18 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_18 == AND || LA132_18 == AS || LA132_18 == DIVIDE || LA132_18 == EQ || (LA132_18 >= GT && LA132_18 <= GTE) || LA132_18 == IS || (LA132_18 >= LT && LA132_18 <= MINUS) || LA132_18 == MOD || LA132_18 == MULT || LA132_18 == NE || LA132_18 == OR || LA132_18 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_18);
 				if (s >= 0) return s;
@@ -441,13 +441,13 @@ namespace PCompiler
 				input.Rewind();
 				s = -1;
 				// Identical branches to case 15.
-				if ((LA132_19 == 19 || LA132_19 == 21 || LA132_19 == 23 || LA132_19 == 36 || LA132_19 == 70 || LA132_19 == 78 || LA132_19 == 85 || LA132_19 == 101 || LA132_19 == 115 || (LA132_19 >= PROTECTED && LA132_19 <= PROTECTSFUNCTIONLOGIC) || LA132_19 == REQUIRESGUARD || LA132_19 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				if ((LA132_19 == AUTO || LA132_19 == AUTOREADONLY || LA132_19 == BETAONLY || LA132_19 == DEBUGONLY || LA132_19 == GLOBAL || LA132_19 == ID || LA132_19 == INTERNAL || LA132_19 == NATIVE || LA132_19 == PRIVATE || (LA132_19 >= PROTECTED && LA132_19 <= PROTECTSFUNCTIONLOGIC) || LA132_19 == REQUIRESGUARD || LA132_19 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_19 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_19 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_19 == 5 || LA132_19 == 18 || LA132_19 == 40 || LA132_19 == 59 || (LA132_19 >= GT && LA132_19 <= GTE) || LA132_19 == IS || (LA132_19 >= LT && LA132_19 <= MINUS) || LA132_19 == 97 || LA132_19 == 99 || LA132_19 == 102 || LA132_19 == 110 || LA132_19 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_19 == AND || LA132_19 == AS || LA132_19 == DIVIDE || LA132_19 == EQ || (LA132_19 >= GT && LA132_19 <= GTE) || LA132_19 == IS || (LA132_19 >= LT && LA132_19 <= MINUS) || LA132_19 == MOD || LA132_19 == MULT || LA132_19 == NE || LA132_19 == OR || LA132_19 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_19);
 				if (s >= 0) return s;
@@ -461,7 +461,7 @@ namespace PCompiler
 				s = -1;
 				// Same shape as case 2, except that LBRACKET returns the CALLGLOBAL value and
 				// COLON returns the CALLPARAMS value instead of 6 and 7.
-				if ((LA132_20 == 5 || LA132_20 == 18 || (LA132_20 >= DIVEQUALS && LA132_20 <= DIVIDE) || LA132_20 == DOT || (LA132_20 >= EOL && LA132_20 <= EQUALS) || (LA132_20 >= GT && LA132_20 <= GTE) || LA132_20 == IS || (LA132_20 >= LPAREN && LA132_20 <= MULTEQUALS) || LA132_20 == 102 || LA132_20 == 110 || (LA132_20 >= PLUS && LA132_20 <= PLUSEQUALS)) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				if ((LA132_20 == AND || LA132_20 == AS || (LA132_20 >= DIVEQUALS && LA132_20 <= DIVIDE) || LA132_20 == DOT || (LA132_20 >= EOL && LA132_20 <= EQUALS) || (LA132_20 >= GT && LA132_20 <= GTE) || LA132_20 == IS || (LA132_20 >= LPAREN && LA132_20 <= MULTEQUALS) || LA132_20 == NE || LA132_20 == OR || (LA132_20 >= PLUS && LA132_20 <= PLUSEQUALS)) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				else if ((LA132_20 == LBRACKET) && (((!(eventFunc_stack.Peek().peventFunction.bNative)) || (eventFunc_stack.Peek().peventFunction.bNative)))) { s = CALLGLOBAL; }
 
@@ -501,13 +501,13 @@ namespace PCompiler
 				input.Rewind();
 				s = -1;
 				// Identical branches to case 15.
-				if ((LA132_22 == 19 || LA132_22 == 21 || LA132_22 == 23 || LA132_22 == 36 || LA132_22 == 70 || LA132_22 == 78 || LA132_22 == 85 || LA132_22 == 101 || LA132_22 == 115 || (LA132_22 >= PROTECTED && LA132_22 <= PROTECTSFUNCTIONLOGIC) || LA132_22 == REQUIRESGUARD || LA132_22 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				if ((LA132_22 == AUTO || LA132_22 == AUTOREADONLY || LA132_22 == BETAONLY || LA132_22 == DEBUGONLY || LA132_22 == GLOBAL || LA132_22 == ID || LA132_22 == INTERNAL || LA132_22 == NATIVE || LA132_22 == PRIVATE || (LA132_22 >= PROTECTED && LA132_22 <= PROTECTSFUNCTIONLOGIC) || LA132_22 == REQUIRESGUARD || LA132_22 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_22 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_22 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_22 == 5 || LA132_22 == 18 || LA132_22 == 40 || LA132_22 == 59 || (LA132_22 >= GT && LA132_22 <= GTE) || LA132_22 == IS || (LA132_22 >= LT && LA132_22 <= MINUS) || LA132_22 == 97 || LA132_22 == 99 || LA132_22 == 102 || LA132_22 == 110 || LA132_22 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_22 == AND || LA132_22 == AS || LA132_22 == DIVIDE || LA132_22 == EQ || (LA132_22 >= GT && LA132_22 <= GTE) || LA132_22 == IS || (LA132_22 >= LT && LA132_22 <= MINUS) || LA132_22 == MOD || LA132_22 == MULT || LA132_22 == NE || LA132_22 == OR || LA132_22 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_22);
 				if (s >= 0) return s;
@@ -520,13 +520,13 @@ namespace PCompiler
 				input.Rewind();
 				s = -1;
 				// Identical branches to case 15.
-				if ((LA132_23 == 19 || LA132_23 == 21 || LA132_23 == 23 || LA132_23 == 36 || LA132_23 == 70 || LA132_23 == 78 || LA132_23 == 85 || LA132_23 == 101 || LA132_23 == 115 || (LA132_23 >= PROTECTED && LA132_23 <= PROTECTSFUNCTIONLOGIC) || LA132_23 == REQUIRESGUARD || LA132_23 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				if ((LA132_23 == AUTO || LA132_23 == AUTOREADONLY || LA132_23 == BETAONLY || LA132_23 == DEBUGONLY || LA132_23 == GLOBAL || LA132_23 == ID || LA132_23 == INTERNAL || LA132_23 == NATIVE || LA132_23 == PRIVATE || (LA132_23 >= PROTECTED && LA132_23 <= PROTECTSFUNCTIONLOGIC) || LA132_23 == REQUIRESGUARD || LA132_23 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				else if ((LA132_23 == CONST) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = CALL; }
 
 				else if ((LA132_23 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_23 == 5 || LA132_23 == 18 || LA132_23 == 40 || LA132_23 == 59 || (LA132_23 >= GT && LA132_23 <= GTE) || LA132_23 == IS || (LA132_23 >= LT && LA132_23 <= MINUS) || LA132_23 == 97 || LA132_23 == 99 || LA132_23 == 102 || LA132_23 == 110 || LA132_23 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_23 == AND || LA132_23 == AS || LA132_23 == DIVIDE || LA132_23 == EQ || (LA132_23 >= GT && LA132_23 <= GTE) || LA132_23 == IS || (LA132_23 >= LT && LA132_23 <= MINUS) || LA132_23 == MOD || LA132_23 == MULT || LA132_23 == NE || LA132_23 == OR || LA132_23 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_23);
 				if (s >= 0) return s;
@@ -539,10 +539,10 @@ namespace PCompiler
 				input.Rewind();
 				s = -1;
 				// EOL is tested first and returns the ARRAYREMOVE value. The native-only group
-				// matches case 6, including token type 33.
+				// matches case 6, including CONST.
 				if ((LA132_24 == EOL) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = ARRAYREMOVE; }
 
-				else if ((LA132_24 == 19 || LA132_24 == 21 || LA132_24 == 23 || LA132_24 == 33 || LA132_24 == 36 || LA132_24 == 70 || LA132_24 == 78 || LA132_24 == 85 || LA132_24 == 101 || LA132_24 == 115 || (LA132_24 >= PROTECTED && LA132_24 <= PROTECTSFUNCTIONLOGIC) || LA132_24 == REQUIRESGUARD || LA132_24 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
+				else if ((LA132_24 == AUTO || LA132_24 == AUTOREADONLY || LA132_24 == BETAONLY || LA132_24 == CONST || LA132_24 == DEBUGONLY || LA132_24 == GLOBAL || LA132_24 == ID || LA132_24 == INTERNAL || LA132_24 == NATIVE || LA132_24 == PRIVATE || (LA132_24 >= PROTECTED && LA132_24 <= PROTECTSFUNCTIONLOGIC) || LA132_24 == REQUIRESGUARD || LA132_24 == SELFONLY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
 				input.Seek(index132_24);
 				if (s >= 0) return s;
@@ -557,7 +557,7 @@ namespace PCompiler
 				// Same shape as cases 4 and 13, but RBRACKET returns the COLON value.
 				if ((LA132_25 == RBRACKET) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = COLON; }
 
-				else if ((LA132_25 == 25 || LA132_25 == 65 || LA132_25 == 78 || LA132_25 == 84 || LA132_25 == 90 || LA132_25 == 92 || LA132_25 == 95 || LA132_25 == 103 || (LA132_25 >= NONE && LA132_25 <= NOT) || LA132_25 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_25 == BOOL || LA132_25 == FLOAT || LA132_25 == ID || LA132_25 == INTEGER || LA132_25 == LENGTH || LA132_25 == LPAREN || LA132_25 == MINUS || LA132_25 == NEW || (LA132_25 >= NONE && LA132_25 <= NOT) || LA132_25 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_25);
 				if (s >= 0) return s;
@@ -620,7 +620,7 @@ namespace PCompiler
 
 				else if ((LA132_29 == FUNCTION || LA132_29 == PROPERTY) && ((eventFunc_stack.Peek().peventFunction.bNative))) { s = 2; }
 
-				else if ((LA132_29 == 5 || LA132_29 == 18 || LA132_29 == 40 || LA132_29 == 42 || (LA132_29 >= EOL && LA132_29 <= EQ) || (LA132_29 >= GT && LA132_29 <= GTE) || LA132_29 == IS || (LA132_29 >= LT && LA132_29 <= MINUS) || LA132_29 == 97 || LA132_29 == 99 || LA132_29 == 102 || LA132_29 == 110 || LA132_29 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_29 == AND || LA132_29 == AS || LA132_29 == DIVIDE || LA132_29 == DOT || (LA132_29 >= EOL && LA132_29 <= EQ) || (LA132_29 >= GT && LA132_29 <= GTE) || LA132_29 == IS || (LA132_29 >= LT && LA132_29 <= MINUS) || LA132_29 == MOD || LA132_29 == MULT || LA132_29 == NE || LA132_29 == OR || LA132_29 == PLUS) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				input.Seek(index132_29);
 				if (s >= 0) return s;
@@ -651,7 +651,7 @@ namespace PCompiler
 				// set returns 5 only when not native.
 				if ((LA132_31 == RBRACKET) && (((eventFunc_stack.Peek().peventFunction.bNative) || (!(eventFunc_stack.Peek().peventFunction.bNative))))) { s = COLON; }
 
-				else if ((LA132_31 == 25 || LA132_31 == 65 || LA132_31 == 78 || LA132_31 == 84 || LA132_31 == 90 || LA132_31 == 92 || LA132_31 == 95 || LA132_31 == 103 || (LA132_31 >= NONE && LA132_31 <= NOT) || LA132_31 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
+				else if ((LA132_31 == BOOL || LA132_31 == FLOAT || LA132_31 == ID || LA132_31 == INTEGER || LA132_31 == LENGTH || LA132_31 == LPAREN || LA132_31 == MINUS || LA132_31 == NEW || (LA132_31 >= NONE && LA132_31 <= NOT) || LA132_31 == STRING) && ((!(eventFunc_stack.Peek().peventFunction.bNative)))) { s = 5; }
 
 				// Restores the lookahead position before returning.
 				input.Seek(index132_31);

@@ -162,7 +162,7 @@ public partial class PapyrusParser : Parser
     				alt1=8;
     			}
     		}
-    		else if ((LA1_0==25||LA1_0==65||LA1_0==84||LA1_0==MINUS||LA1_0==103||(LA1_0>=NONE && LA1_0<=NOT)||LA1_0==STRING)) {
+    		else if ((LA1_0==BOOL||LA1_0==FLOAT||LA1_0==INTEGER||LA1_0==MINUS||LA1_0==NEW||(LA1_0>=NONE && LA1_0<=NOT)||LA1_0==STRING)) {
     			// These token types can only begin an expression, so alternative 8 is chosen
     			// without any trial parse.
     			alt1=8;

@@ -121,7 +121,7 @@ public partial class PapyrusParser : Parser
     	    			// This is a single-token lookahead test. The set includes IF, WHILE and
     	    			// TRYLOCKGUARD, so a nested block start is passed to statement like any
     	    			// other statement.
-    	    			if ((LA57_0 == 22 || LA57_0 == 25 || LA57_0 == 65 || LA57_0 == 78 || LA57_0 == IF || LA57_0 == 84 || (LA57_0 >= LENGTH && LA57_0 <= LPAREN) || LA57_0 == 95 || LA57_0 == 103 || (LA57_0 >= NONE && LA57_0 <= NOT) || LA57_0 == 126 || LA57_0 == 133 || LA57_0 == TRYLOCKGUARD || LA57_0 == WHILE))
+    	    			if ((LA57_0 == BASETYPE || LA57_0 == BOOL || LA57_0 == FLOAT || LA57_0 == ID || LA57_0 == IF || LA57_0 == INTEGER || (LA57_0 >= LENGTH && LA57_0 <= LPAREN) || LA57_0 == MINUS || LA57_0 == NEW || (LA57_0 >= NONE && LA57_0 <= NOT) || LA57_0 == RETURN || LA57_0 == STRING || LA57_0 == TRYLOCKGUARD || LA57_0 == WHILE))
     	    			{
     	    				alt57 = 1;
     	    			}
@@ -415,7 +415,7 @@ public partial class PapyrusParser : Parser
     	    			try { DebugEnterDecision(60, false);
     	    			int LA60_0 = input.LA(1);
 
-    	    			if ((LA60_0 == 22 || LA60_0 == 25 || LA60_0 == 65 || LA60_0 == 78 || LA60_0 == IF || LA60_0 == 84 || (LA60_0 >= LENGTH && LA60_0 <= LPAREN) || LA60_0 == 95 || LA60_0 == 103 || (LA60_0 >= NONE && LA60_0 <= NOT) || LA60_0 == 126 || LA60_0 == 133 || LA60_0 == TRYLOCKGUARD || LA60_0 == WHILE))
+    	    			if ((LA60_0 == BASETYPE || LA60_0 == BOOL || LA60_0 == FLOAT || LA60_0 == ID || LA60_0 == IF || LA60_0 == INTEGER || (LA60_0 >= LENGTH && LA60_0 <= LPAREN) || LA60_0 == MINUS || LA60_0 == NEW || (LA60_0 >= NONE && LA60_0 <= NOT) || LA60_0 == RETURN || LA60_0 == STRING || LA60_0 == TRYLOCKGUARD || LA60_0 == WHILE))
     	    			{
     	    				alt60 = 1;
     	    			}
@@ -602,7 +602,7 @@ public partial class PapyrusParser : Parser
     	    			try { DebugEnterDecision(61, false);
     	    			int LA61_0 = input.LA(1);
 
-    	    			if ((LA61_0 == 22 || LA61_0 == 25 || LA61_0 == 65 || LA61_0 == 78 || LA61_0 == IF || LA61_0 == 84 || (LA61_0 >= LENGTH && LA61_0 <= LPAREN) || LA61_0 == 95 || LA61_0 == 103 || (LA61_0 >= NONE && LA61_0 <= NOT) || LA61_0 == 126 || LA61_0 == 133 || LA61_0 == TRYLOCKGUARD || LA61_0 == WHILE))
+    	    			if ((LA61_0 == BASETYPE || LA61_0 == BOOL || LA61_0 == FLOAT || LA61_0 == ID || LA61_0 == IF || LA61_0 == INTEGER || (LA61_0 >= LENGTH && LA61_0 <= LPAREN) || LA61_0 == MINUS || LA61_0 == NEW || (LA61_0 >= NONE && LA61_0 <= NOT) || LA61_0 == RETURN || LA61_0 == STRING || LA61_0 == TRYLOCKGUARD || LA61_0 == WHILE))
     	    			{
     	    				alt61 = 1;
     	    			}

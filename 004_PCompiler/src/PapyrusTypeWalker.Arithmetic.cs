@@ -78,27 +78,27 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser {
                     alt29 = 2;
                     }
                     break;
-                case 10:
-                case 17:
-                case 18:
-                case 25:
-                case 26:
+                case ARRAYGET:
+                case ARRAYSET:
+                case AS:
+                case BOOL:
+                case CALL:
                 case DIVIDE:
-                case 42:
-                case 65:
+                case DOT:
+                case FLOAT:
                 case ID:
-                case 84:
-                case 86:
-                case 90:
+                case INTEGER:
+                case IS:
+                case LENGTH:
                 case MOD:
                 case MULT:
-                case 104:
-                case 105:
-                case 107:
-                case 108:
-                case 112:
-                case 133:
-                case 139:
+                case NEWARRAY:
+                case NEWSTRUCT:
+                case NONE:
+                case NOT:
+                case PAREXPR:
+                case STRING:
+                case UNARY_MINUS:
                     {
                     alt29 = 3;
                     }
@@ -357,24 +357,24 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser {
                     alt30 = 3;
                     }
                     break;
-                case 10:
-                case 17:
-                case 18:
-                case 25:
-                case 26:
-                case 42:
-                case 65:
+                case ARRAYGET:
+                case ARRAYSET:
+                case AS:
+                case BOOL:
+                case CALL:
+                case DOT:
+                case FLOAT:
                 case ID:
-                case 84:
-                case 86:
-                case 90:
-                case 104:
-                case 105:
-                case 107:
-                case 108:
-                case 112:
-                case 133:
-                case 139:
+                case INTEGER:
+                case IS:
+                case LENGTH:
+                case NEWARRAY:
+                case NEWSTRUCT:
+                case NONE:
+                case NOT:
+                case PAREXPR:
+                case STRING:
+                case UNARY_MINUS:
                     {
                     alt30 = 4;
                     }

@@ -55,28 +55,27 @@ public partial class PapyrusTypeWalker : TreeParser
 		RewriteRuleSubtreeStream rewriteRuleSubtreeStream2 = new RewriteRuleSubtreeStream(adaptor, "rule expression");
 		try
 		{
-			int num = 3;
+			int alt44 = 3;
 			try
 			{
-				// The choice rests on one token of lookahead. Type 10 is matched as ARRAYGET and
-				// 17 as ARRAYSET. The other six are exactly the types atom accepts as a first
+				// The choice rests on one token of lookahead: ARRAYGET or ARRAYSET. The other six are exactly the types atom accepts as a first
 				// token, so alternative 3 defers to atom. Any other type throws
 				// NoViableAltException, which the catch below reports and recovers from.
 				switch (input.LA(1))
 				{
-				case 10:
-					num = 1;
+				case ARRAYGET:
+					alt44 = 1;
 					break;
-				case 17:
-					num = 2;
+				case ARRAYSET:
+					alt44 = 2;
 					break;
-				case 26:
-				case 78:
-				case 90:
-				case 104:
-				case 105:
-				case 112:
-					num = 3;
+				case CALL:
+				case ID:
+				case LENGTH:
+				case NEWARRAY:
+				case NEWSTRUCT:
+				case PAREXPR:
+					alt44 = 3;
 					break;
 				default:
 					throw new NoViableAltException("", 44, 0, input, 1);
@@ -85,7 +84,7 @@ public partial class PapyrusTypeWalker : TreeParser
 			finally
 			{
 			}
-			switch (num)
+			switch (alt44)
 			{
 			case 1:
 				CommonTree commonTree4 = (CommonTree) input.LT(1);
@@ -93,10 +92,10 @@ public partial class PapyrusTypeWalker : TreeParser
 				CommonTree commonTree6 = (CommonTree) input.LT(1);
 				commonTree2 = (CommonTree) Match(input, PapyrusTypeWalker.ARRAYGET, PapyrusTypeWalker.Follow._ARRAYGET_in_array_atom2496);
 				rewriteRuleNodeStream.Add(commonTree2);
-				// Match with types 2 and 3 steps down into the node's children and back up out of
+				// Match with Down and Up steps down into the node's children and back up out of
 				// them in ANTLR's flattened tree stream, so atom and expression read the array
 				// child and then the index child.
-				Match(input, 2, null);
+				Match(input, TokenTypes.Down, null);
 				CommonTree commonTree7 = (CommonTree) input.LT(1);
 				base.PushFollow(PapyrusTypeWalker.Follow._atom_in_array_atom2498);
 				// The array operand is walked before the index, with the same self type and name,
@@ -109,7 +108,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				expression_return = expression();
 				base.PopFollow();
 				rewriteRuleSubtreeStream2.Add(expression_return.Tree);
-				Match(input, 3, null);
+				Match(input, TokenTypes.Up, null);
 				adaptor.AddChild(commonTree, commonTree5);
 				// HandleArrayElementExpression receives the array's name, type and token, the
 				// index's name, type and tree, and the current scope and temp table. It fills this
@@ -126,8 +125,8 @@ public partial class PapyrusTypeWalker : TreeParser
 				commonTree = (CommonTree) adaptor.Nil();
 				CommonTree commonTree9 = (CommonTree) adaptor.Nil();
 				commonTree9 = (CommonTree) adaptor.BecomeRoot(rewriteRuleNodeStream.NextNode(), commonTree9);
-				adaptor.AddChild(commonTree9, (CommonTree) adaptor.Create(78, array_atom_return.pVarToken));
-				adaptor.AddChild(commonTree9, (CommonTree) adaptor.Create(78, (atom_return != null) ? atom_return.pVarToken : null));
+				adaptor.AddChild(commonTree9, (CommonTree) adaptor.Create(ID, array_atom_return.pVarToken));
+				adaptor.AddChild(commonTree9, (CommonTree) adaptor.Create(ID, (atom_return != null) ? atom_return.pVarToken : null));
 				adaptor.AddChild(commonTree9, rewriteRuleSubtreeStream.NextTree());
 				adaptor.AddChild(commonTree9, array_atom_stack.Peek().pindexExpressionTree);
 				adaptor.AddChild(commonTree, commonTree9);
@@ -141,7 +140,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				// branch, with the same arguments.
 				commonTree3 = (CommonTree) Match(input, PapyrusTypeWalker.ARRAYSET, PapyrusTypeWalker.Follow._ARRAYSET_in_array_atom2539);
 				rewriteRuleNodeStream2.Add(commonTree3);
-				Match(input, 2, null);
+				Match(input, TokenTypes.Down, null);
 				CommonTree commonTree13 = (CommonTree) input.LT(1);
 				base.PushFollow(PapyrusTypeWalker.Follow._atom_in_array_atom2541);
 				atom_return2 = atom(apSelfType, asSelfName);
@@ -152,18 +151,18 @@ public partial class PapyrusTypeWalker : TreeParser
 				expression_return2 = expression();
 				base.PopFollow();
 				rewriteRuleSubtreeStream2.Add(expression_return2.Tree);
-				Match(input, 3, null);
+				Match(input, TokenTypes.Up, null);
 				adaptor.AddChild(commonTree, commonTree11);
 				HandleArrayElementExpression((atom_return2 != null) ? atom_return2.sVarName : null, (atom_return2 != null) ? atom_return2.pType : null, (atom_return2 != null) ? atom_return2.pVarToken : null, (expression_return2 != null) ? expression_return2.sVarName : null, (expression_return2 != null) ? expression_return2.pType : null, (expression_return2 != null) ? expression_return2.Tree : null, codeBlock_stack.Peek().pcurrentScope, codeBlock_stack.Peek().ptempVars, false, out array_atom_return.sVarName, out array_atom_return.pType, out array_atom_return.pVarToken, out array_atom_stack.Peek().pindexExpressionTree);
 				array_atom_return.Tree = commonTree;
 				new RewriteRuleSubtreeStream(adaptor, "rule retval", (array_atom_return != null) ? array_atom_return.Tree : null);
 				commonTree = (CommonTree) adaptor.Nil();
 				CommonTree commonTree15 = (CommonTree) adaptor.Nil();
-				// The output root is a newly created node of type 10 with text ARRAYGET, not the
+				// The output root is a newly created ARRAYGET node, not the
 				// matched ARRAYSET node, so both alternatives yield the same four-child shape.
-				commonTree15 = (CommonTree) adaptor.BecomeRoot((CommonTree) adaptor.Create(10, "ARRAYGET"), commonTree15);
-				adaptor.AddChild(commonTree15, (CommonTree) adaptor.Create(78, array_atom_return.pVarToken));
-				adaptor.AddChild(commonTree15, (CommonTree) adaptor.Create(78, (atom_return2 != null) ? atom_return2.pVarToken : null));
+				commonTree15 = (CommonTree) adaptor.BecomeRoot((CommonTree) adaptor.Create(ARRAYGET, "ARRAYGET"), commonTree15);
+				adaptor.AddChild(commonTree15, (CommonTree) adaptor.Create(ID, array_atom_return.pVarToken));
+				adaptor.AddChild(commonTree15, (CommonTree) adaptor.Create(ID, (atom_return2 != null) ? atom_return2.pVarToken : null));
 				adaptor.AddChild(commonTree15, rewriteRuleSubtreeStream.NextTree());
 				adaptor.AddChild(commonTree15, array_atom_stack.Peek().pindexExpressionTree);
 				adaptor.AddChild(commonTree, commonTree15);
@@ -226,26 +225,26 @@ public partial class PapyrusTypeWalker : TreeParser
 		RewriteRuleSubtreeStream rewriteRuleSubtreeStream2 = new RewriteRuleSubtreeStream(adaptor, "rule expression");
 		try
 		{
-			int num = 4;
+			int alt45 = 4;
 			try
 			{
-				// Type 112 is matched as PAREXPR, 104 as NEWARRAY and 105 as NEWSTRUCT. Types 26,
-				// 78 and 90 go to func_or_id, and anything else throws NoViableAltException.
+				// PAREXPR, NEWARRAY and NEWSTRUCT have their own alternatives. CALL, ID and LENGTH
+				// go to func_or_id, and anything else throws NoViableAltException.
 				switch (input.LA(1))
 				{
-				case 112:
-					num = 1;
+				case PAREXPR:
+					alt45 = 1;
 					break;
-				case 104:
-					num = 2;
+				case NEWARRAY:
+					alt45 = 2;
 					break;
-				case 105:
-					num = 3;
+				case NEWSTRUCT:
+					alt45 = 3;
 					break;
-				case 26:
-				case 78:
-				case 90:
-					num = 4;
+				case CALL:
+				case ID:
+				case LENGTH:
+					alt45 = 4;
 					break;
 				default:
 					throw new NoViableAltException("", 45, 0, input, 1);
@@ -254,7 +253,7 @@ public partial class PapyrusTypeWalker : TreeParser
 			finally
 			{
 			}
-			switch (num)
+			switch (alt45)
 			{
 			case 1:
 				commonTree = (CommonTree) adaptor.Nil();
@@ -267,13 +266,13 @@ public partial class PapyrusTypeWalker : TreeParser
 				// expression's type, name and token pass through.
 				commonTree5 = (CommonTree) adaptor.DupNode(commonTree2);
 				commonTree7 = (CommonTree) adaptor.BecomeRoot(commonTree5, commonTree7);
-				Match(input, 2, null);
+				Match(input, TokenTypes.Down, null);
 				CommonTree commonTree9 = (CommonTree) input.LT(1);
 				base.PushFollow(PapyrusTypeWalker.Follow._expression_in_atom2601);
 				expression_return = expression();
 				base.PopFollow();
 				adaptor.AddChild(commonTree7, expression_return.Tree);
-				Match(input, 3, null);
+				Match(input, TokenTypes.Up, null);
 				adaptor.AddChild(commonTree, commonTree7);
 				atom_return.pType = ((expression_return != null) ? expression_return.pType : null);
 				atom_return.sVarName = ((expression_return != null) ? expression_return.sVarName : null);
@@ -285,7 +284,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				CommonTree commonTree12 = (CommonTree) input.LT(1);
 				commonTree3 = (CommonTree) Match(input, PapyrusTypeWalker.NEWARRAY, PapyrusTypeWalker.Follow._NEWARRAY_in_atom2614);
 				rewriteRuleNodeStream.Add(commonTree3);
-				Match(input, 2, null);
+				Match(input, TokenTypes.Down, null);
 				CommonTree commonTree13 = (CommonTree) input.LT(1);
 				base.PushFollow(PapyrusTypeWalker.Follow._type_in_atom2616);
 				type_return = type();
@@ -296,7 +295,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				expression_return2 = expression();
 				base.PopFollow();
 				rewriteRuleSubtreeStream2.Add(expression_return2.Tree);
-				Match(input, 3, null);
+				Match(input, TokenTypes.Up, null);
 				adaptor.AddChild(commonTree, commonTree11);
 				// CheckArrayNew receives the element type, the size expression's type and
 				// variable, and the first token of the type subtree, which gives a source position
@@ -309,10 +308,10 @@ public partial class PapyrusTypeWalker : TreeParser
 				// scope and temp table; its name becomes this operand's variable.
 				atom_return.sVarName = GenerateTempVariable(atom_return.pType, codeBlock_stack.Peek().pcurrentScope, codeBlock_stack.Peek().ptempVars);
 				// The token is copied from the NEWARRAY token, so it keeps that token's line and
-				// position. It is then given type 78 and the temporary's name, and the same type
-				// 78 is used for the variable nodes built in the rewrites.
+				// position. It is then given type ID and the temporary's name, and ID is also used
+				// for the variable nodes built in the rewrites.
 				atom_return.pVarToken = new CommonToken(commonTree3.Token);
-				atom_return.pVarToken.Type = 78;
+				atom_return.pVarToken.Type = ID;
 				atom_return.pVarToken.Text = atom_return.sVarName;
 				atom_return.Tree = commonTree;
 				new RewriteRuleSubtreeStream(adaptor, "rule retval", (atom_return != null) ? atom_return.Tree : null);
@@ -322,7 +321,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				CommonTree commonTree15 = (CommonTree) adaptor.Nil();
 				commonTree15 = (CommonTree) adaptor.BecomeRoot(rewriteRuleNodeStream.NextNode(), commonTree15);
 				adaptor.AddChild(commonTree15, rewriteRuleSubtreeStream2.NextTree());
-				adaptor.AddChild(commonTree15, (CommonTree) adaptor.Create(78, atom_return.pVarToken));
+				adaptor.AddChild(commonTree15, (CommonTree) adaptor.Create(ID, atom_return.pVarToken));
 				adaptor.AddChild(commonTree, commonTree15);
 				atom_return.Tree = commonTree;
 				break;
@@ -332,23 +331,23 @@ public partial class PapyrusTypeWalker : TreeParser
 				CommonTree commonTree18 = (CommonTree) input.LT(1);
 				commonTree4 = (CommonTree) Match(input, PapyrusTypeWalker.NEWSTRUCT, PapyrusTypeWalker.Follow._NEWSTRUCT_in_atom2645);
 				rewriteRuleNodeStream2.Add(commonTree4);
-				Match(input, 2, null);
+				Match(input, TokenTypes.Down, null);
 				CommonTree commonTree19 = (CommonTree) input.LT(1);
 				base.PushFollow(PapyrusTypeWalker.Follow._type_in_atom2647);
 				type_return2 = type();
 				base.PopFollow();
 				rewriteRuleSubtreeStream.Add(type_return2.Tree);
-				Match(input, 3, null);
+				Match(input, TokenTypes.Up, null);
 				adaptor.AddChild(commonTree, commonTree17);
 				// CheckStructNew receives the struct type and the type subtree's first token. The
 				// result type is that type as given, with no suffix.
 				CheckStructNew((type_return2 != null) ? type_return2.pType : null, ((type_return2 != null) ? type_return2.Start : null).Token);
 				atom_return.pType = ((type_return2 != null) ? type_return2.pType : null);
 				// As for arrays, a temporary holds the new structure, and its token is derived
-				// from the NEWSTRUCT token with type 78 and the temporary's name.
+				// from the NEWSTRUCT token with type ID and the temporary's name.
 				atom_return.sVarName = GenerateTempVariable(atom_return.pType, codeBlock_stack.Peek().pcurrentScope, codeBlock_stack.Peek().ptempVars);
 				atom_return.pVarToken = new CommonToken(commonTree4.Token);
-				atom_return.pVarToken.Type = 78;
+				atom_return.pVarToken.Type = ID;
 				atom_return.pVarToken.Text = atom_return.sVarName;
 				atom_return.Tree = commonTree;
 				new RewriteRuleSubtreeStream(adaptor, "rule retval", (atom_return != null) ? atom_return.Tree : null);
@@ -357,7 +356,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				commonTree = (CommonTree) adaptor.Nil();
 				CommonTree commonTree20 = (CommonTree) adaptor.Nil();
 				commonTree20 = (CommonTree) adaptor.BecomeRoot(rewriteRuleNodeStream2.NextNode(), commonTree20);
-				adaptor.AddChild(commonTree20, (CommonTree) adaptor.Create(78, atom_return.pVarToken));
+				adaptor.AddChild(commonTree20, (CommonTree) adaptor.Create(ID, atom_return.pVarToken));
 				adaptor.AddChild(commonTree, commonTree20);
 				atom_return.Tree = commonTree;
 				break;
@@ -413,24 +412,24 @@ public partial class PapyrusTypeWalker : TreeParser
 		RewriteRuleSubtreeStream rewriteRuleSubtreeStream2 = new RewriteRuleSubtreeStream(adaptor, "rule expression");
 		try
 		{
-			int num = 2;
+			int alt46 = 2;
 			try
 			{
-				// Type 10 selects the ARRAYGET alternative. Types 26, 78 and 90 are the three
+				// ARRAYGET selects the ARRAYGET alternative. CALL, ID and LENGTH are the three
 				// first tokens func_or_id accepts; any other type throws NoViableAltException.
-				int num2 = input.LA(1);
-				if (num2 == 10)
+				int LA46_0 = input.LA(1);
+				if (LA46_0 == ARRAYGET)
 				{
-					num = 1;
+					alt46 = 1;
 				}
 				else
 				{
-					switch (num2)
+					switch (LA46_0)
 					{
-					case 26:
-					case 78:
-					case 90:
-						num = 2;
+					case CALL:
+					case ID:
+					case LENGTH:
+						alt46 = 2;
 						break;
 					default:
 						throw new NoViableAltException("", 46, 0, input, 1);
@@ -440,7 +439,7 @@ public partial class PapyrusTypeWalker : TreeParser
 			finally
 			{
 			}
-			switch (num)
+			switch (alt46)
 			{
 			case 1:
 				CommonTree commonTree3 = (CommonTree) input.LT(1);
@@ -448,7 +447,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				CommonTree commonTree5 = (CommonTree) input.LT(1);
 				commonTree2 = (CommonTree) Match(input, PapyrusTypeWalker.ARRAYGET, PapyrusTypeWalker.Follow._ARRAYGET_in_array_func_or_id2699);
 				rewriteRuleNodeStream.Add(commonTree2);
-				Match(input, 2, null);
+				Match(input, TokenTypes.Down, null);
 				CommonTree commonTree6 = (CommonTree) input.LT(1);
 				base.PushFollow(PapyrusTypeWalker.Follow._func_or_id_in_array_func_or_id2701);
 				func_or_id_return = func_or_id(apSelfType, asSelfName);
@@ -459,7 +458,7 @@ public partial class PapyrusTypeWalker : TreeParser
 				expression_return = expression();
 				base.PopFollow();
 				rewriteRuleSubtreeStream2.Add(expression_return.Tree);
-				Match(input, 3, null);
+				Match(input, TokenTypes.Up, null);
 				adaptor.AddChild(commonTree, commonTree4);
 				// Same contract as in array_atom. The array operand's name, type and token and the
 				// index's name, type and tree go in; this rule's result and the index tree kept in
@@ -473,8 +472,8 @@ public partial class PapyrusTypeWalker : TreeParser
 				commonTree = (CommonTree) adaptor.Nil();
 				CommonTree commonTree8 = (CommonTree) adaptor.Nil();
 				commonTree8 = (CommonTree) adaptor.BecomeRoot(rewriteRuleNodeStream.NextNode(), commonTree8);
-				adaptor.AddChild(commonTree8, (CommonTree) adaptor.Create(78, array_func_or_id_return.pVarToken));
-				adaptor.AddChild(commonTree8, (CommonTree) adaptor.Create(78, (func_or_id_return != null) ? func_or_id_return.pVarToken : null));
+				adaptor.AddChild(commonTree8, (CommonTree) adaptor.Create(ID, array_func_or_id_return.pVarToken));
+				adaptor.AddChild(commonTree8, (CommonTree) adaptor.Create(ID, (func_or_id_return != null) ? func_or_id_return.pVarToken : null));
 				adaptor.AddChild(commonTree8, rewriteRuleSubtreeStream.NextTree());
 				adaptor.AddChild(commonTree8, array_func_or_id_stack.Peek().pindexExpressionTree);
 				adaptor.AddChild(commonTree, commonTree8);

@@ -403,22 +403,22 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
 		    	case AS:
 		    	case BOOL:
 		    	case CALL:
-		    	case 40:
+		    	case DIVIDE:
 		    	case DOT:
-		    	case 59:
-		    	case 65:
+		    	case EQ:
+		    	case FLOAT:
 		    	case GT:
 		    	case GTE:
 		    	case ID:
-		    	case 84:
-		    	case 86:
-		    	case 90:
+		    	case INTEGER:
+		    	case IS:
+		    	case LENGTH:
 		    	case LT:
-		    	case 94:
+		    	case LTE:
 		    	case MINUS:
-		    	case 97:
-		    	case 99:
-		    	case 102:
+		    	case MOD:
+		    	case MULT:
+		    	case NE:
 		    	case NEWARRAY:
 		    	case NEWSTRUCT:
 		    	case NONE:
@@ -569,22 +569,22 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
 		    	case AS:
 		    	case BOOL:
 		    	case CALL:
-		    	case 40:
+		    	case DIVIDE:
 		    	case DOT:
-		    	case 59:
-		    	case 65:
+		    	case EQ:
+		    	case FLOAT:
 		    	case GT:
 		    	case GTE:
 		    	case ID:
-		    	case 84:
-		    	case 86:
-		    	case 90:
+		    	case INTEGER:
+		    	case IS:
+		    	case LENGTH:
 		    	case LT:
-		    	case 94:
+		    	case LTE:
 		    	case MINUS:
-		    	case 97:
-		    	case 99:
-		    	case 102:
+		    	case MOD:
+		    	case MULT:
+		    	case NE:
 		    	case NEWARRAY:
 		    	case NEWSTRUCT:
 		    	case NONE:

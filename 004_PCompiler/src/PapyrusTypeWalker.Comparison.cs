@@ -116,29 +116,29 @@ namespace PCompiler
 				    	// These are the node types accepted as the start of a plain
 				    	// add_expression. A type missing from this list reaches default and is
 				    	// rejected, even if add_expression itself could handle it.
-				    	case 10:
-				    	case 17:
-				    	case 18:
-				    	case 25:
-				    	case 26:
-				    	case 40:
-				    	case 42:
-				    	case 65:
+				    	case ARRAYGET:
+				    	case ARRAYSET:
+				    	case AS:
+				    	case BOOL:
+				    	case CALL:
+				    	case DIVIDE:
+				    	case DOT:
+				    	case FLOAT:
 				    	case ID:
-				    	case 84:
-				    	case 86:
-				    	case 90:
-				    	case 95:
-				    	case 97:
-				    	case 99:
-				    	case 104:
-				    	case 105:
-				    	case 107:
-				    	case 108:
-				    	case 112:
-				    	case 113:
-				    	case 133:
-				    	case 139:
+				    	case INTEGER:
+				    	case IS:
+				    	case LENGTH:
+				    	case MINUS:
+				    	case MOD:
+				    	case MULT:
+				    	case NEWARRAY:
+				    	case NEWSTRUCT:
+				    	case NONE:
+				    	case NOT:
+				    	case PAREXPR:
+				    	case PLUS:
+				    	case STRING:
+				    	case UNARY_MINUS:
 				    		{
 				    		alt15 = 7;
 				    		}

@@ -76,30 +76,30 @@ namespace PCompiler
                     break;
                 // This alternative accepts two token types, written by number with no named
                 // constant here.
-                case 61:
-                case 124:
+                case EVENT:
+                case REMOTEEVENT:
                 	{
                     alt4 = 5;
                     }
                     break;
-                case 131:
+                case STATE:
                 	{
                     alt4 = 6;
                     }
                     break;
                 // Two token types, both given by number, lead to the property block alternative.
-                case 20:
-                case 116:
+                case AUTOPROP:
+                case PROPERTY:
                 	{
                     alt4 = 7;
                     }
                     break;
-                case 71:
+                case GROUP:
                 	{
                     alt4 = 8;
                     }
                     break;
-                case 134:
+                case STRUCT:
                 	{
                     alt4 = 9;
                     }
@@ -422,7 +422,7 @@ namespace PCompiler
 
             		// A constant is recognised by its first node: STRING or one of four token
             		// types given by number. Any other node leaves constant14 null.
-            		if ((LA2_0==25||LA2_0==65||LA2_0==84||LA2_0==107||LA2_0==STRING))
+            		if ((LA2_0==BOOL||LA2_0==FLOAT||LA2_0==INTEGER||LA2_0==NONE||LA2_0==STRING))
             		{
             			alt2 = 1;
             		}

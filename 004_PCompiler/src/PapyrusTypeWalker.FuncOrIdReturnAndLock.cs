@@ -395,7 +395,7 @@ public partial class PapyrusTypeWalker : TreeParser
 		        {
 		            alt22 = 1;
 		        }
-		        else if ( (LA22_1 == UP || LA22_1 == 5 || LA22_1 == 10 || (LA22_1 >= ARRAYSET && LA22_1 <= AS) || (LA22_1 >= BOOL && LA22_1 <= CALL) || LA22_1 == 40 || LA22_1 == 42 || (LA22_1 >= EQ && LA22_1 <= EQUALS) || LA22_1 == FLOAT || (LA22_1 >= GT && LA22_1 <= GTE) || LA22_1 == ID || LA22_1 == 80 || LA22_1 == 84 || LA22_1 == 86 || (LA22_1 >= LENGTH && LA22_1 <= LOCKGUARD) || (LA22_1 >= LT && LA22_1 <= MINUS) || LA22_1 == 97 || LA22_1 == 99 || LA22_1 == 102 || (LA22_1 >= NEWARRAY && LA22_1 <= NEWSTRUCT) || (LA22_1 >= NONE && LA22_1 <= NOT) || LA22_1 == OR || (LA22_1 >= PAREXPR && LA22_1 <= PLUS) || LA22_1 == RETURN || LA22_1 == 133 || (LA22_1 >= TRYLOCKGUARD && LA22_1 <= UNARY_MINUS) || LA22_1 == VAR || LA22_1 == WHILE))
+		        else if ( (LA22_1 == UP || LA22_1 == AND || LA22_1 == ARRAYGET || (LA22_1 >= ARRAYSET && LA22_1 <= AS) || (LA22_1 >= BOOL && LA22_1 <= CALL) || LA22_1 == DIVIDE || LA22_1 == DOT || (LA22_1 >= EQ && LA22_1 <= EQUALS) || LA22_1 == FLOAT || (LA22_1 >= GT && LA22_1 <= GTE) || LA22_1 == ID || LA22_1 == IF || LA22_1 == INTEGER || LA22_1 == IS || (LA22_1 >= LENGTH && LA22_1 <= LOCKGUARD) || (LA22_1 >= LT && LA22_1 <= MINUS) || LA22_1 == MOD || LA22_1 == MULT || LA22_1 == NE || (LA22_1 >= NEWARRAY && LA22_1 <= NEWSTRUCT) || (LA22_1 >= NONE && LA22_1 <= NOT) || LA22_1 == OR || (LA22_1 >= PAREXPR && LA22_1 <= PLUS) || LA22_1 == RETURN || LA22_1 == STRING || (LA22_1 >= TRYLOCKGUARD && LA22_1 <= UNARY_MINUS) || LA22_1 == VAR || LA22_1 == WHILE))
 		        {
 		            alt22 = 2;
 		        }

@@ -669,7 +669,7 @@ public partial class PapyrusTypeWalker : TreeParser {
 
 							// The test accepts every token type that can begin a statement, some
 							// of them by number only; any other token, normally Up, ends the loop.
-							if ( (LA6_0 == 5 || LA6_0 == 10 || (LA6_0 >= ARRAYSET && LA6_0 <= AS) || (LA6_0 >= BOOL && LA6_0 <= CALL) || LA6_0 == 40 || LA6_0 == 42 || (LA6_0 >= EQ && LA6_0 <= EQUALS) || LA6_0 == FLOAT || (LA6_0 >= GT && LA6_0 <= GTE) || LA6_0 == ID || LA6_0 == 80 || LA6_0 == 84 || LA6_0 == 86 || (LA6_0 >= LENGTH && LA6_0 <= LOCKGUARD) || (LA6_0 >= LT && LA6_0 <= MINUS) || LA6_0 == 97 || LA6_0 == 99 || LA6_0 == 102 || (LA6_0 >= NEWARRAY && LA6_0 <= NEWSTRUCT) || (LA6_0 >= NONE && LA6_0 <= NOT) || LA6_0 == OR || (LA6_0 >= PAREXPR && LA6_0 <= PLUS) || LA6_0 == 126 || LA6_0 == 133 || (LA6_0 >= TRYLOCKGUARD && LA6_0 <= UNARY_MINUS) || LA6_0 == VAR || LA6_0 == WHILE) )
+							if ( (LA6_0 == AND || LA6_0 == ARRAYGET || (LA6_0 >= ARRAYSET && LA6_0 <= AS) || (LA6_0 >= BOOL && LA6_0 <= CALL) || LA6_0 == DIVIDE || LA6_0 == DOT || (LA6_0 >= EQ && LA6_0 <= EQUALS) || LA6_0 == FLOAT || (LA6_0 >= GT && LA6_0 <= GTE) || LA6_0 == ID || LA6_0 == IF || LA6_0 == INTEGER || LA6_0 == IS || (LA6_0 >= LENGTH && LA6_0 <= LOCKGUARD) || (LA6_0 >= LT && LA6_0 <= MINUS) || LA6_0 == MOD || LA6_0 == MULT || LA6_0 == NE || (LA6_0 >= NEWARRAY && LA6_0 <= NEWSTRUCT) || (LA6_0 >= NONE && LA6_0 <= NOT) || LA6_0 == OR || (LA6_0 >= PAREXPR && LA6_0 <= PLUS) || LA6_0 == RETURN || LA6_0 == STRING || (LA6_0 >= TRYLOCKGUARD && LA6_0 <= UNARY_MINUS) || LA6_0 == VAR || LA6_0 == WHILE) )
 							{
 								alt6 = 1;
 							}

@@ -63,7 +63,7 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
     	    {
     	        alt3 = 1;
     	    }
-    	    else if ( (LA3_4 == 10 || LA3_4 == 26 || LA3_4 == ID || LA3_4 == LENGTH) )
+    	    else if ( (LA3_4 == ARRAYGET || LA3_4 == CALL || LA3_4 == ID || LA3_4 == LENGTH) )
     	    {
     	        alt3 = 3;
     	    }
@@ -96,7 +96,7 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
     	    {
     	        alt3 = 2;
     	    }
-    	    else if ( (LA3_5 == 26 || LA3_5 == ID || LA3_5 == LENGTH) )
+    	    else if ( (LA3_5 == CALL || LA3_5 == ID || LA3_5 == LENGTH) )
     	    {
     	        alt3 = 3;
     	    }

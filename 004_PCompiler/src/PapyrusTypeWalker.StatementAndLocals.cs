@@ -69,28 +69,28 @@ public partial class PapyrusTypeWalker : TreeParser
     		break;
     	// These node types are the ones accepted as the start of an expression, and
     	// localDefinition tests the same set when it decides whether an initial value follows.
-    	case 5:
-    	case 10:
+    	case AND:
+    	case ARRAYGET:
     	case ARRAYSET:
     	case AS:
     	case BOOL:
     	case CALL:
-    	case 40:
-    	case 42:
-    	case 59:
-    	case 65:
+    	case DIVIDE:
+    	case DOT:
+    	case EQ:
+    	case FLOAT:
     	case GT:
     	case GTE:
     	case ID:
-    	case 84:
-    	case 86:
-    	case 90:
+    	case INTEGER:
+    	case IS:
+    	case LENGTH:
     	case LT:
-    	case 94:
+    	case LTE:
     	case MINUS:
-    	case 97:
-    	case 99:
-    	case 102:
+    	case MOD:
+    	case MULT:
+    	case NE:
     	case NEWARRAY:
     	case NEWSTRUCT:
     	case NONE:
@@ -106,27 +106,27 @@ public partial class PapyrusTypeWalker : TreeParser
     		break;
     	// The remaining single node types select the return, lock, try-lock, if and while
     	// alternatives, as the comments on cases 4 to 8 below show.
-    	case 126:
+    	case RETURN:
     		{
     		alt25 = 4;
     		}
     		break;
-    	case 91:
+    	case LOCKGUARD:
     		{
     		alt25 = 5;
     		}
     		break;
-    	case 138:
+    	case TRYLOCKGUARD:
     		{
     		alt25 = 6;
     		}
     		break;
-    	case 80:
+    	case IF:
     		{
     		alt25 = 7;
     		}
     		break;
-    	case 143:
+    	case WHILE:
     		{
     		alt25 = 8;
     		}
@@ -379,7 +379,7 @@ public partial class PapyrusTypeWalker : TreeParser
 
     		// If the next node can start an expression, the optional initial value is present; any
     		// other node, such as the Up marker, means the declaration has no value.
-    		if (LA55_0 == 5 || LA55_0 == 10 || (LA55_0 >= ARRAYSET && LA55_0 <= AS) || (LA55_0 >= BOOL && LA55_0 <= CALL) || LA55_0 == 40 || LA55_0 == 42 || LA55_0 == 59 || LA55_0 == 65 || (LA55_0 >= GT && LA55_0 <= GTE) || LA55_0 == ID || LA55_0 == 84 || LA55_0 == 86 || LA55_0 == 90 || (LA55_0 >= LT && LA55_0 <= MINUS) || LA55_0 == 97 || LA55_0 == 99 || LA55_0 == 102 || (LA55_0 >= NEWARRAY && LA55_0 <= NEWSTRUCT) || (LA55_0 >= NONE && LA55_0 <= NOT) || LA55_0 == OR || (LA55_0 >= PAREXPR && LA55_0 <= PLUS) || LA55_0 == STRING || LA55_0 == UNARY_MINUS)
+    		if (LA55_0 == AND || LA55_0 == ARRAYGET || (LA55_0 >= ARRAYSET && LA55_0 <= AS) || (LA55_0 >= BOOL && LA55_0 <= CALL) || LA55_0 == DIVIDE || LA55_0 == DOT || LA55_0 == EQ || LA55_0 == FLOAT || (LA55_0 >= GT && LA55_0 <= GTE) || LA55_0 == ID || LA55_0 == INTEGER || LA55_0 == IS || LA55_0 == LENGTH || (LA55_0 >= LT && LA55_0 <= MINUS) || LA55_0 == MOD || LA55_0 == MULT || LA55_0 == NE || (LA55_0 >= NEWARRAY && LA55_0 <= NEWSTRUCT) || (LA55_0 >= NONE && LA55_0 <= NOT) || LA55_0 == OR || (LA55_0 >= PAREXPR && LA55_0 <= PLUS) || LA55_0 == STRING || LA55_0 == UNARY_MINUS)
     		{
     			alt55 = 1;
     		}

@@ -122,7 +122,7 @@ public partial class PapyrusTypeWalker : Antlr.Runtime.Tree.TreeParser
     	    	try { DebugEnterDecision(22, false);
     	    	int LA22_0 = input.LA(1);
 
-    	    	if ( (LA22_0 == BOOL || LA22_0 == 65 || LA22_0 == 84 || LA22_0 == 107 || LA22_0 == STRING) )
+    	    	if ( (LA22_0 == BOOL || LA22_0 == FLOAT || LA22_0 == INTEGER || LA22_0 == NONE || LA22_0 == STRING) )
     	    	{
     	    	    alt22 = 1;
     	    	}

@@ -73,22 +73,22 @@ public partial class PapyrusTypeWalker : TreeParser
 				alt136 = 2;
 				}
 				break;
-			case 10:
-			case 17:
+			case ARRAYGET:
+			case ARRAYSET:
 			case AS:
-			case 25:
-			case 26:
+			case BOOL:
+			case CALL:
 			case DOT:
-			case 65:
+			case FLOAT:
 			case ID:
-			case 84:
+			case INTEGER:
 			case IS:
-			case 90:
-			case 104:
-			case 105:
-			case 107:
-			case 112:
-			case 133:
+			case LENGTH:
+			case NEWARRAY:
+			case NEWSTRUCT:
+			case NONE:
+			case PAREXPR:
+			case STRING:
 				{
 				alt136 = 3;
 				}
@@ -303,20 +303,20 @@ public partial class PapyrusTypeWalker : TreeParser
 				alt137 = 2;
 				}
 				break;
-			case 10:
-			case 17:
-			case 25:
-			case 26:
+			case ARRAYGET:
+			case ARRAYSET:
+			case BOOL:
+			case CALL:
 			case DOT:
-			case 65:
+			case FLOAT:
 			case ID:
-			case 84:
-			case 90:
-			case 104:
-			case 105:
-			case 107:
-			case 112:
-			case 133:
+			case INTEGER:
+			case LENGTH:
+			case NEWARRAY:
+			case NEWSTRUCT:
+			case NONE:
+			case PAREXPR:
+			case STRING:
 				{
 				alt137 = 3;
 				}
@@ -531,23 +531,23 @@ public partial class PapyrusTypeWalker : TreeParser
 				alt138 = 1;
 				}
 				break;
-			case 10:
-			case 17:
-			case 26:
+			case ARRAYGET:
+			case ARRAYSET:
+			case CALL:
 			case ID:
-			case 90:
-			case 104:
-			case 105:
-			case 112:
+			case LENGTH:
+			case NEWARRAY:
+			case NEWSTRUCT:
+			case PAREXPR:
 				{
 				alt138 = 2;
 				}
 				break;
-			case 25:
-			case 65:
-			case 84:
-			case 107:
-			case 133:
+			case BOOL:
+			case FLOAT:
+			case INTEGER:
+			case NONE:
+			case STRING:
 				{
 				alt138 = 3;
 				}
