@@ -12,7 +12,6 @@
 namespace PCompiler
 {
 using Antlr.Runtime;
-using Tokens = Antlr.Runtime.BaseRecognizer;
 using Stack = System.Collections.Stack;
 using ArrayList = System.Collections.ArrayList;
 using Hashtable = System.Collections.Hashtable;

@@ -11,7 +11,6 @@
 namespace  PCompiler 
 {
 using Antlr.Runtime;
-using Tokens = Antlr.Runtime.IToken;
 using Antlr.Runtime.Tree;
 using System.CodeDom.Compiler;
 using System;
