@@ -2,10 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Seltano.Tools.Elric.Classes.Logging;
 using Seltano.Tools.Elric.Forms;
+using Seltano.Tools.ElricInterop;
 using Xunit;
 
 public class ElricTests : IDisposable
@@ -108,6 +110,27 @@ public class ElricTests : IDisposable
 			Assert.Contains("<TextureConverter> Properties:", sAll);
 			Assert.Contains("<ElricOptions> Properties:", sAll);
 		}
+	}
+
+	[Fact]
+	public void DisposedConvertersLetGoOfThemselves()
+	{
+		WeakReference[] Converters = DisposedConverters();
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		GC.Collect();
+		Assert.All(Converters, Converter => Assert.False(Converter.IsAlive));
+	}
+
+	// The native loggers hold each converter until they are released.
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static WeakReference[] DisposedConverters()
+	{
+		var Mesh = new MeshConverter();
+		var Texture = new TextureConverter();
+		Mesh.Dispose();
+		Texture.Dispose();
+		return new[] { new WeakReference(Mesh), new WeakReference(Texture) };
 	}
 
 	private static System.Collections.Generic.IEnumerable<Control> Descendants(Control aControl) =>

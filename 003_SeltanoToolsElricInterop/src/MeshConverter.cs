@@ -213,10 +213,9 @@ namespace Seltano.Tools.ElricInterop
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(Boolean bDisposing)
         {
-            if (!bDisposing)
-            {
-                CleanUp();
-            }
+            // Dispose() and the finalizer both release the native objects; CleanUp frees each
+            // one only once.
+            CleanUp();
         }
 
         public void Dispose()

@@ -67,11 +67,9 @@ namespace Seltano.Tools.ElricInterop
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool bDisposing)
         {
-            // The finalizer calls this with false, and that path releases the native logger.
-            if (!bDisposing)
-            {
-                ReleaseNativeLogger();
-            }
+            // Dispose() calls this with true and the finalizer with false; both release the
+            // native logger, which ReleaseNativeLogger frees only once.
+            ReleaseNativeLogger();
         }
 
         /// <summary>
